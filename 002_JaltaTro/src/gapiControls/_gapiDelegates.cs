@@ -1,0 +1,9 @@
+namespace JaltaTro.gapiControls
+{
+    public delegate void AllTextShownHandler();
+    public delegate void IndexChangedHandler();
+    public delegate void PressedChangedHandler();
+    public delegate void ScrolledHandler();
+    public delegate void ScrollingFinishedHandler();
+    public delegate void StarsChangedHandler();
+}
