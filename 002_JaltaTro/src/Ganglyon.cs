@@ -181,7 +181,7 @@ namespace JaltaTro
 
         public enum OrderType
         {
-            block, guard, roam, patrol, explore
+            block, guard, roam, patrol, explore, noOrder
         }
         #endregion
 

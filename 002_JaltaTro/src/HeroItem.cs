@@ -1,5 +1,4 @@
 using System;
-using GD;
 
 namespace JaltaTro
 {

@@ -157,6 +157,11 @@ namespace JaltaTro {
 		public static byte						DETAIL_PIXELS_H				= 30;
 		public static byte						DETAIL_PIXELS_V				= 30;
 
+		public static int						FB_WIDTH					= 240;											// frame buffer of GAPIwrap
+		public static int						FB_HEIGHT					= 320;
+		public static int						OVERALL_SCREEN_WIDTH		= 240;
+		public static int						OVERALL_SCREEN_HEIGHT		= 320;
+
 		public static ushort					CAMP_BRIEF_WIDTH			= 200;											// pixel size of a campaign/map briefing text window
 		public static ushort					MAP_BRIEF_WIDTH				= 200;
 

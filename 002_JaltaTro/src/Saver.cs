@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Text;
-using GD;
 using System.IO;
 
 namespace JaltaTro

@@ -105,7 +105,7 @@ namespace JaltaTro.gapiControls
 			return(true);
 		}
 
-		public GAPIWrapper.GAPIimage getBackgroundFor(Rectangle rect)
+		public GAPIimage getBackgroundFor(Rectangle rect)
 		{
 			return(null);
 		}

@@ -203,7 +203,7 @@ namespace JaltaTro.gapiControls
 					//create a scrollbar at most overlaying right corner
 					scrollBar = new GapiScrollBar( new Rectangle( this.Bounds.Width - 25, 0, 25, this.Bounds.Height ),
 													new Rectangle( this.Bounds.Right - 25, this.Bounds.Y, 25, this.Bounds.Height ) );
-					scrollBar.Scrolled += new JaltaTro.ScrolledHandler( scrollBar_Scrolled );
+					scrollBar.Scrolled += new JaltaTro.gapiControls.ScrolledHandler( scrollBar_Scrolled );
 					//add the scrollBar to the control.
 					Controls.Add( scrollBar );
 

@@ -8,7 +8,6 @@
 
 using System.Drawing;
 using System.Windows.Forms;
-using JaltaTro.debug;
 
 namespace JaltaTro.gapiControls {
 	/// <summary>

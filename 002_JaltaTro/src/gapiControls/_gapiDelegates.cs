@@ -1,9 +1,7 @@
 namespace JaltaTro.gapiControls
 {
-    public delegate void AllTextShownHandler();
     public delegate void IndexChangedHandler();
     public delegate void PressedChangedHandler();
     public delegate void ScrolledHandler();
     public delegate void ScrollingFinishedHandler();
-    public delegate void StarsChangedHandler();
 }

@@ -505,8 +505,8 @@ namespace JaltaTro.gui
 					multiplier = (float)(Constants.PROJECTILE_SPEED/Math.Sqrt((double)(deltaX*deltaX + deltaY*deltaY)));
 					adder = new FPint(deltaX*multiplier);
 					FPint vertAdder = new FPint (deltaY*multiplier);
-					projXOffset=0;
-					projYOffset=0;
+					projXOffset=(FPint)0;
+					projYOffset=(FPint)0;
 					// The loop ends as soon as either axis passes the full pixel distance to the
 					// target. The last frame can therefore overshoot by up to one step.
 					while (Math.Abs((int)projXOffset) <= Math.Abs(deltaX*Constants.TILE_PIXELS_H) && Math.Abs((int)projYOffset) <= Math.Abs(deltaY*Constants.TILE_PIXELS_V))
@@ -546,7 +546,7 @@ namespace JaltaTro.gui
 				if (map.getSeen(reporter.hitFields[i], MasterGUI.ActiveTeam)) 
 				{
 					//misses bekommen keine anzeige bei den effekten sondern bereits bei der angriffswahl
-					if (reporter.hitType[i] == HitType.NORMAL_MISS) 
+					if (reporter.hitType[i] == HitType.MISSED) 
 						newNode = new ResultTagNode(reporter.hitFields[i]);
 					//wenn es keinen treffer gab, von dem schaden ableiten, dann ignorieren
 					else if (reporter.hitType[i] == HitType.NO_ENEMIES || reporter.hitType[i] == HitType.NO_TEAMMATES) 

@@ -21,7 +21,7 @@ namespace JaltaTro.gui
         private Label action2Tab;
         private Label teTab;
 
-        private RichTextBox statsBox;
+        private System.Windows.Forms.RichTextBox statsBox;
 
         private Button btnResume;
         #endregion // GUI
@@ -107,7 +107,7 @@ namespace JaltaTro.gui
             teTab.Parent = this;
             teTab.Click += new EventHandler(teTag_Click);
 
-            statsBox = new RichTextBox();
+            statsBox = new System.Windows.Forms.RichTextBox();
             statsBox.Bounds = new Rectangle(1, 74, bounds.Width-2, 164);
             statsBox.BorderStyle = BorderStyle.FixedSingle;
             statsBox.ReadOnly = true;

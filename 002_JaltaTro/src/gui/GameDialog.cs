@@ -230,7 +230,7 @@ namespace JaltaTro.gui {
             private TextBox[] affectedNames;
             private TextBox[] summaryStrings;
             private ScrollBar scrollBar;
-            private RichTextBox logDescriptionBox;
+            private System.Windows.Forms.RichTextBox logDescriptionBox;
             private Button backButton;
             
             private LogEntry[] logEntries;
@@ -295,7 +295,7 @@ namespace JaltaTro.gui {
                 }
                     
 				//the description
-                this.logDescriptionBox = new RichTextBox();
+                this.logDescriptionBox = new System.Windows.Forms.RichTextBox();
                 this.logDescriptionBox.Bounds = new Rectangle(1, 113, 176, 94);
 				this.logDescriptionBox.Multiline = true;
 				this.logDescriptionBox.ReadOnly = true;

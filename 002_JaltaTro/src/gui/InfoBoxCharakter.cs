@@ -322,7 +322,7 @@ namespace JaltaTro.gui
                     if (resElementalRect.Contains(posX, posY))
                     {
                         // The elemental rectangle reports the fire resistance.
-                        daddy.showToolTip("this charakters resistency against " + Constants.EFFECT_TYPE_NAMES[(int)enmActionTypes.fire].ToUpper() + " attacks: " + activeCharakter.getResistency(enmActionTypes.fire).ToString());
+                        daddy.showToolTip("this charakters resistency against " + Constants.EFFECT_TYPE_NAMES[(int)enmActionTypes.elemental].ToUpper() + " attacks: " + activeCharakter.getResistency(enmActionTypes.elemental).ToString());
                     }
                     else
                     {

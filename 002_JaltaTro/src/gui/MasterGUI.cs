@@ -450,7 +450,7 @@ namespace JaltaTro.gui
                     //second click on target-coordinate within same action performs this one then..
                     if (clicked.equals(lastClickedOn)) {
 
-                        ActionResultReporter actionResult = game.executeAction(activeChar, clicked, activeChar.getAction(requestedAction));
+                        game.executeAction(activeChar, clicked, activeChar.getAction(requestedAction));
 
                         if (!activeChar.isLiving())
                         {
@@ -482,10 +482,10 @@ namespace JaltaTro.gui
             menu.ActiveTeam = activeTeam;
             menu.ShowDialog();
 
-            // Only none and QuitToMenu are handled. The board is resumed only for none.
+            // Only OK and QuitToMenu are handled. The board is resumed only for OK.
             GameDialog.GameDialogResult res = menu.MyDialogResult;
             switch(res){
-                case GameDialog.GameDialogResult.none:
+                case GameDialog.GameDialogResult.OK:
                     boardGUI.resume();
 	                inputPanel.paintToScreen();
                     break;

@@ -1,5 +1,4 @@
 using System;
-using GAPIWrapper;
 using System.Drawing;
 using System.Windows.Forms;
 using JaltaTro.gapiControls;
