@@ -234,7 +234,6 @@ namespace JaltaTro
 			report.source = source;
 			report.target = target;
 			report.attackedArea = area;
-			MapReporter mapReporter = game.getMapReporter();
 
 			for (int i = 0; i < victims.Count; i++)
 			{
@@ -291,16 +290,12 @@ namespace JaltaTro
 						report.damage[i][t] = Math.Max(0, report.attack[i][t] - (int)armor);
 						sum += report.damage[i][t];
 					}
-					int absorbed = victim.takeDamage(sum);
-					if (attacker != null)
-						mapReporter.causedDamage[attacker.Team] += absorbed;
+					victim.takeDamage(sum);
 				}
 				if (hasHpHealing())
 					report.hpHealing[i] = victim.takeHpHealing(random.Next(minHpHeal, Math.Max(minHpHeal, maxHpHeal) + 1));
 				if (hasSpHealing())
 					report.spHealing[i] = victim.takeSpHealing(random.Next(minSpHeal, Math.Max(minSpHeal, maxSpHeal) + 1));
-				if (attacker != null)
-					mapReporter.healedHPs[attacker.Team] += report.hpHealing[i];
 				if (removesTempEffex)
 					victim.removeAllTemporaryEffects(map);
 				if (tempEffect != null)

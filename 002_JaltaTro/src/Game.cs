@@ -286,6 +286,12 @@ namespace JaltaTro
             //give this action to master gui
 
             ActionResultReporter report = action.performAction(this, attacker, target);
+            for (int i = 0; i < report.hitFields.Length; i++)
+            {
+                mapReporter.healedHPs[attacker.Team] += report.hpHealing[i];
+                for (int t = 0; report.damage[i] != null && t < 4; t++)
+                    mapReporter.causedDamage[attacker.Team] += report.damage[i][t];
+            }
             masterGUI.showAction(report);
 
             removeDeads();
