@@ -2,9 +2,6 @@ using System;
 using System.Xml.XPath;
 using System.Windows.Forms;
 using System.Drawing;
-using GameHelper;
-using SdlDotNet;
-using GameClasses;
 
 namespace PoRoBaEditor
 {

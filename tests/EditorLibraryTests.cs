@@ -1,0 +1,43 @@
+using System.Collections;
+using System.IO;
+using System.Reflection;
+using PoRoBaEditor;
+using Xunit;
+
+public class EditorLibraryTests
+{
+	static object Call(EditorForm form, string name, params object[] args)
+	{
+		return typeof(EditorForm).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
+	}
+
+	// Save Library and Load/Add Library pass the file chosen in their dialog to saveLibrary and
+	// loadLibrary; the menu "Save Library - ok" saves to the library's own file without a dialog.
+	[Fact]
+	public void LibrarySavedThroughTheFileMenuComesBackAndAddsUp()
+	{
+		string path = Path.Combine(Path.GetTempPath(), "EditorLibraryTests.pol");
+		EditorForm form = new EditorForm();
+		form.library.tileTypes.Add(new TileTypeSaver("grass", 2, 0, 0, -16744448, new ArrayList()));
+		ActionSaver slash = new ActionSaver();
+		slash.name = "slash";
+		form.library.actions.Add(slash);
+
+		Call(form, "saveLibrary", path);
+		Call(form, "menuPointNewLibrary_Click", null, null);
+		Assert.Empty(form.library.tileTypes);
+
+		Call(form, "loadLibrary", path, false);
+		Assert.Equal("grass", ((TileTypeSaver)form.library.tileTypes[0]).name);
+		Assert.Equal("slash", ((ActionSaver)form.library.actions[0]).name);
+
+		Call(form, "loadLibrary", path, true);
+		Call(form, "saveLibMenuOK_Click", null, null);
+		Call(form, "menuPointNewLibrary_Click", null, null);
+		Call(form, "loadLibrary", path, false);
+		Assert.Equal(2, form.library.tileTypes.Count);
+		Assert.Equal(2, form.library.actions.Count);
+		form.Dispose();
+		File.Delete(path);
+	}
+}
