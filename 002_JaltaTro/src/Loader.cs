@@ -94,11 +94,10 @@ namespace JaltaTro
 				// This check runs after every key, not only DIFFICULTY, and it heads the else-if
 				// chain, so when the level is out of range the clamp takes the branch and the
 				// animation, movement, projectile and result-round keys on that line are not
-				// applied. The clamp sets the level to the array length itself, e.g. 5 for a
-				// five-entry array, not length - 1.
-				if(Constants.DIFFICULTY_LEVEL > Constants.DIFFICULTY_ALLY_LEVEL_DELTAS.Length)
+				// applied. The clamp sets the level to the highest one, length - 1.
+				if(Constants.DIFFICULTY_LEVEL >= Constants.DIFFICULTY_ALLY_LEVEL_DELTAS.Length)
 				{
-					Constants.DIFFICULTY_LEVEL = (byte)(Constants.DIFFICULTY_ALLY_LEVEL_DELTAS.Length);
+					Constants.DIFFICULTY_LEVEL = (byte)(Constants.DIFFICULTY_ALLY_LEVEL_DELTAS.Length - 1);
 				}
 				else if(type.Equals("ANIMATION_SPEED0", StringComparison.CurrentCultureIgnoreCase))
 				{
