@@ -495,7 +495,7 @@ namespace JaltaTro.gui
                     // returns.
                     finished = true;
                     //having saved the map at round-beginning might end up silly, so save now..
-                    Saver.saveGame(Constants.DIRECTORY_SAVES + '\\' + Constants.AUTO_SAVE_FILE_NAME);
+                    Saver.saveGame(Constants.AUTO_SAVE_FILE_NAME);
                     game.stopGame();
                     break;
             }
