@@ -33,6 +33,7 @@ namespace PoRoBaEditor
 			this.hitZoneSelector = new HitZoneSelector();
 			this.hitZoneSelector.Location = new Point(8, 348);
 			this.actionsGeneralStatsGroup.Controls.Add(this.hitZoneSelector);
+			this.hitZoneSelector.HitZoneChanged += new HitZoneChangedHandler(this.hitZoneChanged);
 
 			this.tileTypesPicShower = new TilePicShower(this, 344, 116, true);
 			this.tileTypesPicShower.Location = new Point(8, 16);
