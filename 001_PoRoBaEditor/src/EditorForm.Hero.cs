@@ -203,8 +203,6 @@ namespace PoRoBaEditor
 
 		private void butHeroItemAdd_Click(object sender, System.EventArgs e)
 		{
-			if (!heroItemInFormComplete())
-				return;
 			HeroItemSaver item = new HeroItemSaver();
 			storeHeroItem(item);
 			library.heroItems.Add(item);
@@ -215,7 +213,7 @@ namespace PoRoBaEditor
 		private void butHeroItemModify_Click(object sender, System.EventArgs e)
 		{
 			HeroItemSaver item = heroItemsListBox.SelectedItem as HeroItemSaver;
-			if (item == null || !heroItemInFormComplete())
+			if (item == null)
 				return;
 			// changed in place, so the heroes that hold this item keep it
 			storeHeroItem(item);
@@ -229,21 +227,6 @@ namespace PoRoBaEditor
 				return;
 			library.heroItems.Remove(heroItemsListBox.SelectedItem);
 			updateLists(heroTab);
-		}
-
-		/// <summary>
-		/// What the export of the item needs: its type and its image.
-		/// </summary>
-		private bool heroItemInFormComplete()
-		{
-			string flaws = "";
-			if (heroItemType.SelectedIndex < 0)
-				flaws += "- no type selected\n";
-			if (heroItemImage.Tag == null)
-				flaws += "- no image set\n";
-			if (flaws.Length > 0)
-				MessageBox.Show("The hero item is not complete:\n" + flaws, "ERROR");
-			return flaws.Length == 0;
 		}
 
 		private void storeHeroItem(HeroItemSaver item)

@@ -11,8 +11,6 @@ namespace PoRoBaEditor
 	{
 		private void butAddNewMapEvent_Click(object sender, System.EventArgs e)
 		{
-			if (!mapEventInFormComplete())
-				return;
 			MapEventSaver mapEvent = new MapEventSaver();
 			storeMapEvent(mapEvent);
 			library.mapEvents.Add(mapEvent);
@@ -23,7 +21,7 @@ namespace PoRoBaEditor
 		private void butModifyMapEvent_Click(object sender, System.EventArgs e)
 		{
 			MapEventSaver mapEvent = mapEventsListbox.SelectedItem as MapEventSaver;
-			if (mapEvent == null || !mapEventInFormComplete())
+			if (mapEvent == null)
 				return;
 			// changed in place, so the maps that hold this event keep it
 			storeMapEvent(mapEvent);
@@ -37,24 +35,6 @@ namespace PoRoBaEditor
 				return;
 			library.mapEvents.Remove(mapEventsListbox.SelectedItem);
 			updateLists(tilesTab);
-		}
-
-		/// <summary>
-		/// What the export of the event needs: its image, and unless it only shows the area, the
-		/// action it casts or the charakter and team it brings.
-		/// </summary>
-		private bool mapEventInFormComplete()
-		{
-			string flaws = "";
-			if (mapEventShow.Tag == null)
-				flaws += "- no image set\n";
-			if (!mapEventShowArea.Checked && mapEventAction.Checked && mapEventSelectedAction.Tag == null)
-				flaws += "- no action set\n";
-			if (!mapEventShowArea.Checked && mapEventCharakter.Checked && (mapEventSelectedCharakter.Tag == null || mapEventCreateForTeam.SelectedIndex < 0))
-				flaws += "- no charakter or team of creation set\n";
-			if (flaws.Length > 0)
-				MessageBox.Show("The map event is not complete:\n" + flaws, "ERROR");
-			return flaws.Length == 0;
 		}
 
 		private void storeMapEvent(MapEventSaver mapEvent)
