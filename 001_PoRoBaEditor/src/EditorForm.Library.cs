@@ -38,11 +38,15 @@ namespace PoRoBaEditor
 			this.tileTypesPicShower.Location = new Point(8, 16);
 			this.BoundTilePixGroup.Controls.Add(this.tileTypesPicShower);
 
-			this.tileTypesTransitionPicShower = new TilePicShower(this, 200, 91, false);
-			this.tileTypesExampleTransitions.Controls.Add(this.tileTypesTransitionPicShower);
+			// below its label "transition images"; the example transitions are drawn into their own panel
+			this.tileTypesTransitionPicShower = new TilePicShower(this, 350, 124, true);
+			this.tileTypesTransitionPicShower.Location = new Point(6, 136);
+			this.tileTypesTransitionPicShower.PixChanged += new PixChangedHandler(tileTypesTransitionPicShower_PixChanged);
+			this.grpTileTransitions.Controls.Add(this.tileTypesTransitionPicShower);
 
 			this.graphicObjectsPicShower = new TilePicShower(this, 544, 400, true);
 			this.graphicObjectsPicShower.Location = new Point(8, 16);
+			this.graphicObjectsPicShower.PixChanged += new PixChangedHandler(graphicObjectsPicShower_PixChanged);
 			this.graphicObjectGroup.Controls.Add(this.graphicObjectsPicShower);
 
 			// the map tab's preview, right of its buttons; the map creator is a window of its own
