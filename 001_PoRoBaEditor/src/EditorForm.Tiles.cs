@@ -26,6 +26,7 @@ namespace PoRoBaEditor
 			tileTypeTransitsOver.Items.Clear();
 			tileTypeTransitsOver.Items.AddRange(copyTransitions(tileType.transitions).ToArray());
 			tileTypesTransitionPicShower.clear();
+			tileTypesExampleTransitions.Invalidate();
 			changedTileType = 0;
 		}
 
@@ -264,16 +265,13 @@ namespace PoRoBaEditor
 			GAPIimageSaver image = (GAPIimageSaver)label.Tag;
 			if (image == null)
 				return;
-			Graphics g = label.CreateGraphics();
 			for (int i = 0; i < image.PicPaths.Length; i++)
 			{
-				g.Clear(label.BackColor);
-				g.DrawImage(image.getBitmap(), 0, 0, Constants.TILE_SIZE, Constants.TILE_SIZE);
 				image.update();
+				label.Image = image.getBitmap();
+				label.Refresh();
 				Thread.Sleep(Constants.ANIMATION_DELAY);
 			}
-			g.Dispose();
-			label.Invalidate();
 		}
 
 		/// <summary>
