@@ -16,8 +16,8 @@ public class EditorTilesTests
 		typeof(EditorForm).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, null });
 	}
 
-	// Add as new takes the tab's values and images; modify changes the selected tile type in place
-	// and carries its new name into another tile type's transition over it.
+	// Add as new takes the tab's values, images and transitions; modify changes the selected tile
+	// type in place.
 	[Fact]
 	public void TileTypeIsAddedAndModifiedThroughTheTab()
 	{
@@ -45,7 +45,7 @@ public class EditorTilesTests
 		Assert.Same(grass, form.library.tileTypes[0]);
 		Assert.Equal("meadow", grass.name);
 		Assert.Equal(-2, grass.attackModifier);
-		Assert.Equal("meadow", ((TransitionSaver)((TileTypeSaver)form.library.tileTypes[1]).transitions[0]).transitsOver);
+		Assert.Equal("grass", ((TransitionSaver)((TileTypeSaver)form.library.tileTypes[1]).transitions[0]).transitsOver);
 		form.Dispose();
 	}
 }

@@ -84,8 +84,7 @@ namespace PoRoBaEditor
 		}
 
 		/// <summary>
-		/// Changes the selected tile type in place, so that the maps' tiles which use it follow;
-		/// a new name is carried into the other tile types' transitions over it.
+		/// Changes the selected tile type in place, so that the maps' tiles which use it follow.
 		/// </summary>
 		private void butTileTypeModify_Click(object sender, System.EventArgs e)
 		{
@@ -100,10 +99,6 @@ namespace PoRoBaEditor
 				return;
 			}
 			TileTypeSaver tileType = (TileTypeSaver)library.tileTypes[index];
-			foreach (TileTypeSaver other in library.tileTypes)
-				foreach (TransitionSaver transition in other.transitions)
-					if (transition.transitsOver == tileType.name)
-						transition.transitsOver = changed.name;
 			tileType.name = changed.name;
 			tileType.trespassCost = changed.trespassCost;
 			tileType.attackModifier = changed.attackModifier;
