@@ -7,6 +7,7 @@ namespace PoRoBaEditor
 	/// <summary>
 	/// speichert eine ganze Skin-Datei
 	/// </summary>
+	[Serializable]
 	public class SkinSaver
 	{
 		private GAPIimageSaver[] pix;

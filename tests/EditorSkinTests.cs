@@ -1,0 +1,81 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using PoRoBaEditor;
+using Xunit;
+
+public class EditorSkinTests
+{
+	static readonly BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+
+	static object Field(object owner, string name)
+	{
+		for (Type type = owner.GetType(); type != null; type = type.BaseType)
+			if (type.GetField(name, Private) != null)
+				return type.GetField(name, Private).GetValue(owner);
+		return null;
+	}
+
+	// Answers the dialog the form has open, as a user would: the image dialog gets the picture
+	// assigned and is done, a file dialog gets the path typed in and is confirmed, a message is closed.
+	static void Answer(string picture, string file)
+	{
+		foreach (Form dialog in Application.OpenForms.Cast<Form>().ToArray())
+		{
+			if (dialog is GAPIimageCreator && dialog.Visible)
+			{
+				((ListBox)Field(dialog, "assignedPaths")).Items.Add(picture);
+				((Button)Field(dialog, "butDone")).PerformClick();
+			}
+			else if (dialog.Visible && Field(dialog, "owner") is FileDialog)
+			{
+				object owner = Field(dialog, "owner");
+				((ComboBox)Field(owner, "fileNameComboBox")).Text = file;
+				((Button)Field(owner, "openSaveButton")).PerformClick();
+			}
+			else if (dialog.Visible && !(dialog is EditorForm))
+				dialog.Close();
+		}
+	}
+
+	[Fact]
+	public void SkinSetUpInTheTabIsExportedAndReadByTheGame()
+	{
+		string dir = Path.Combine(Path.GetTempPath(), "EditorSkinTests");
+		Directory.CreateDirectory(dir);
+		string picture = Path.Combine(dir, "red.png");
+		Bitmap red = new Bitmap(4, 4);
+		using (Graphics g = Graphics.FromImage(red))
+			g.Clear(Color.Red);
+		red.Save(picture);
+		string font = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "002_JaltaTro", "ressources", "miniFnt6.pft"));
+		string skin = Path.Combine(dir, "tested.skn");
+		File.Delete(skin);
+
+		EditorForm form = new EditorForm();
+		Timer answerer = new Timer();
+		string file = font;
+		answerer.Interval = 50;
+		answerer.Tick += (s, e) => Answer(picture, file);
+		answerer.Start();
+		foreach (MethodInfo handler in typeof(EditorForm).GetMethods(Private)
+			.Where(m => m.Name.StartsWith("skin") && m.Name.EndsWith("_Click")))
+			handler.Invoke(form, new object[] { null, EventArgs.Empty });
+		file = skin;
+		typeof(EditorForm).GetMethod("btnExportSkin_Click", Private).Invoke(form, new object[] { null, EventArgs.Empty });
+		answerer.Stop();
+		form.Dispose();
+
+		Assert.True(JaltaTro.SkinLoader.loadSkin(skin));
+		JaltaTro.GAPIimage cursor = JaltaTro.SkinLoader.getPic(JaltaTro.enmSkinImage.cursorSelection);
+		Assert.Equal(new[] { 30, 30 }, new[] { cursor.Width, cursor.Height });
+		JaltaTro.GAPIimage mini = JaltaTro.SkinLoader.getPic(JaltaTro.enmSkinImage.btnMini);
+		Assert.Equal(new[] { 23, 12 }, new[] { mini.Width, mini.Height });
+		Assert.Equal((ushort)0xF800, mini.Image[6 * 23 + 11]);
+		Assert.Equal(new JaltaTro.GAPIFont(File.OpenRead(font)).getHeight(), JaltaTro.SkinLoader.getFont(JaltaTro.enmSkinFont.bigFont).getHeight());
+		Assert.Equal((ushort)0xFFDF, JaltaTro.SkinLoader.getTextColor().Color);
+	}
+}
