@@ -56,6 +56,7 @@ public class EditorSkinTests
 		File.Delete(skin);
 
 		EditorForm form = new EditorForm();
+		form.Show();
 		Timer answerer = new Timer();
 		string file = font;
 		answerer.Interval = 50;

@@ -1,3 +1,4 @@
+using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 
@@ -22,13 +23,30 @@ namespace PoRoBaEditor
 		}
 
 		/// <summary>
-		/// Lets the user choose the picture of the skin's slot whichOne, in the size of its label (the
-		/// size the game draws it in), and shows it on the label.
+		/// The sizes the game's gui draws the skin's pictures in, in the order of enmSkinImage:
+		/// background, snook, menu, 4 buttons and 4 pressed ones, mini button and pressed, 7 glows
+		/// of a tile, 2 cursors reaching 3 pixels beyond their tile.
+		/// </summary>
+		private static readonly Size[] skinImageSizes = {
+			new Size(240, 80), new Size(240, 10), new Size(40, 40),
+			new Size(30, 20), new Size(30, 20), new Size(30, 20), new Size(30, 20),
+			new Size(30, 20), new Size(30, 20), new Size(30, 20), new Size(30, 20),
+			new Size(23, 12), new Size(23, 12),
+			new Size(Constants.TILE_SIZE, Constants.TILE_SIZE), new Size(Constants.TILE_SIZE, Constants.TILE_SIZE),
+			new Size(Constants.TILE_SIZE, Constants.TILE_SIZE), new Size(Constants.TILE_SIZE, Constants.TILE_SIZE),
+			new Size(Constants.TILE_SIZE, Constants.TILE_SIZE), new Size(Constants.TILE_SIZE, Constants.TILE_SIZE),
+			new Size(Constants.TILE_SIZE, Constants.TILE_SIZE),
+			new Size(Constants.TILE_SIZE + 6, Constants.TILE_SIZE + 6), new Size(Constants.TILE_SIZE + 6, Constants.TILE_SIZE + 6)
+		};
+
+		/// <summary>
+		/// Lets the user choose the picture of the skin's slot whichOne, in the size the game draws
+		/// it in, and shows it on its label.
 		/// </summary>
 		private void chooseSkinImage(Label shower, enmSkinImage whichOne)
 		{
 			imageCreator.reset();
-			imageCreator.lockOnSize(shower.Width, shower.Height);
+			imageCreator.lockOnSize(skinImageSizes[(int)whichOne].Width, skinImageSizes[(int)whichOne].Height);
 			DialogResult result = imageCreator.ShowDialog();
 			imageCreator.unlockSize();
 			if (result != DialogResult.OK)
