@@ -94,10 +94,9 @@ namespace JaltaTro.gameMenu
             if (poroba.getCampaign() == null 
                 || !poroba.getCampaign().FileName.Equals(((SaveTeaser)availableSaves.SelectedTag).campaignFileName))
             {
-                // The campaign and its skin are reloaded only when none is loaded or the save
+                // The campaign data are reloaded only when none is loaded or the save
                 // belongs to another campaign.
-                DataExtractor.setNewByPath(Loader.getGameRootDirectory() + ((SaveTeaser)availableSaves.SelectedTag).campaignFileName + ".dat");
-                SkinLoader.loadSkin(Loader.getGameRootDirectory() + "\\" + Constants.DIRECTORY_CAMPAIGN + "\\" + poroba.getCampaign().SkinName + ".skn");
+                DataExtractor.setNewByPath(Loader.getCampaignsDirectory() + ((SaveTeaser)availableSaves.SelectedTag).campaignFileName + ".dat");
             }
 
         //Load the save
@@ -106,6 +105,7 @@ namespace JaltaTro.gameMenu
             // SelectedItem and SelectedTag are the same SaveTeaser, because updateFileList adds
             // the one object as both item and tag.
             poroba.setCampaign(Loader.loadSaveGame(datafile));
+            SkinLoader.loadSkin(Loader.getGameRootDirectory() + "\\" + Constants.DIRECTORY_CAMPAIGN + "\\" + poroba.getCampaign().SkinName + ".skn");
 
             Saver.CampaignToSave = poroba.getCampaign();
 
