@@ -341,6 +341,7 @@ namespace JaltaTro
 			reader.ReadString();
 			string campFileName = reader.ReadString();
 			reader.ReadString();
+			reader.ReadUInt16();	// hero level
 			byte currentMapNumber = reader.ReadByte();
 			BinaryReader mapReader = new BinaryReader(File.OpenRead(
 				getCampaignsDirectory() + campFileName + ".cam"));

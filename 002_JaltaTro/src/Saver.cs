@@ -107,6 +107,9 @@ namespace JaltaTro
 				writer.Write(daCampaign.FileName);
 
 				writer.Write(daCampaign.SelectedHero.Name);
+				Hero hero=daCampaign.SelectedHero;
+				writer.Write((ushort)(hero.getTalentLevels(Hero.HeroTalent.power)+hero.getTalentLevels(Hero.HeroTalent.concentrate)
+					+hero.getTalentLevels(Hero.HeroTalent.dexterity)+hero.getTalentLevels(Hero.HeroTalent.robustness)));
 				writer.Write(daCampaign.ActiveMapNumber);
 
 				saveHero(daCampaign.SelectedHero,writer);
