@@ -28,6 +28,8 @@ namespace PoRoBaEditor
 			this.currentWayPoints = new CoordinateSaver[256];
 			for (int i = 0; i < currentWayPoints.Length; i++)
 				currentWayPoints[i] = new CoordinateSaver(-1, -1);
+			this.campaignCharakterStartLevels = new ArrayList();
+			this.campaignCharakterRestPromotions = new ArrayList();
 
 			// below its label "Select HitZone"
 			this.hitZoneSelector = new HitZoneSelector();

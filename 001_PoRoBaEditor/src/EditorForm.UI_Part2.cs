@@ -492,11 +492,13 @@ namespace PoRoBaEditor
             this.butCampaignsMoveMapUp.Size = new System.Drawing.Size(24, 80);
             this.butCampaignsMoveMapUp.TabIndex = 76;
             this.butCampaignsMoveMapUp.Text = "A";
+            this.butCampaignsMoveMapUp.Click += new System.EventHandler(this.butCampaignsMoveMapUp_Click);
             this.butCampaignsMoveMapDown.Location = new System.Drawing.Point(192, 216);
             this.butCampaignsMoveMapDown.Name = "butCampaignsMoveMapDown";
             this.butCampaignsMoveMapDown.Size = new System.Drawing.Size(24, 80);
             this.butCampaignsMoveMapDown.TabIndex = 77;
             this.butCampaignsMoveMapDown.Text = "V";
+            this.butCampaignsMoveMapDown.Click += new System.EventHandler(this.butCampaignsMoveMapDown_Click);
             this.butCampaignsRemoveMap.Font = new System.Drawing.Font("Microsoft Sans Serif", 7.5F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this.butCampaignsRemoveMap.Location = new System.Drawing.Point(216, 296);
             this.butCampaignsRemoveMap.Name = "butCampaignsRemoveMap";
