@@ -12,10 +12,11 @@ namespace PoRoBaEditor
 	{
 		/// <summary>
 		/// the briefing and debriefing of the campaign shown in the tab; they are edited in the
-		/// RichTextCreator, not in a control of the tab
+		/// RichTextCreator, not in a control of the tab, and stay null until they are written
+		/// there, so that CampaignSaver.checkForCorrectness reports them missing
 		/// </summary>
-		GAPIrichTextSaver campaignBriefing = new GAPIrichTextSaver();
-		GAPIrichTextSaver campaignDebriefing = new GAPIrichTextSaver();
+		GAPIrichTextSaver campaignBriefing;
+		GAPIrichTextSaver campaignDebriefing;
 
 		/// <summary>
 		/// the text camSkinName shows for the game's own skin, which is exported as no skin name
@@ -116,6 +117,11 @@ namespace PoRoBaEditor
 		/// </summary>
 		private void showRichText(Button button, GAPIrichTextSaver text)
 		{
+			if (text == null)
+			{
+				button.Image = null;
+				return;
+			}
 			Bitmap preview = new Bitmap(button.Width, button.Height);
 			using (Graphics g = Graphics.FromImage(preview))
 				text.paintYourselfAt(g, new Rectangle(0, 0, button.Width, button.Height), 0);
@@ -187,7 +193,7 @@ namespace PoRoBaEditor
 
 		private void butCampaignBriefing_Click(object sender, System.EventArgs e)
 		{
-			RichTextCreator creator = new RichTextCreator(campaignBriefing);
+			RichTextCreator creator = campaignBriefing == null ? new RichTextCreator() : new RichTextCreator(campaignBriefing);
 			if (creator.ShowDialog() == DialogResult.OK)
 			{
 				campaignBriefing = creator.getRichTextSaver();
@@ -198,7 +204,7 @@ namespace PoRoBaEditor
 
 		private void butCampaignDebriefing_Click(object sender, System.EventArgs e)
 		{
-			RichTextCreator creator = new RichTextCreator(campaignDebriefing);
+			RichTextCreator creator = campaignDebriefing == null ? new RichTextCreator() : new RichTextCreator(campaignDebriefing);
 			if (creator.ShowDialog() == DialogResult.OK)
 			{
 				campaignDebriefing = creator.getRichTextSaver();

@@ -268,7 +268,6 @@ namespace JaltaTro
 					// The relative level must be set before adjustToRelativeLevel, which works
 					// from it.
 					AllCompanions[i].setRelativeLevel(reader.ReadSByte());
-					AllCompanions[i].adjustToRelativeLevel();
 					AllCompanions[i].RestPromotions = reader.ReadByte();
 				}
 
@@ -308,6 +307,11 @@ namespace JaltaTro
 				for(int i = 0; i < 4; i++)
 				{
 					Constants.EFFECT_TYPE_NAMES[i] = reader.ReadString();
+				}
+				// The companions are levelled with the gains of this campaign, read just above.
+				for(byte i = 0; i < AllCompanions.Length; i++)
+				{
+					AllCompanions[i].adjustToRelativeLevel();
 				}
 	
 				byte handicap = reader.ReadByte();
