@@ -384,9 +384,16 @@ namespace PoRoBaEditor
 			changedCampaign = 1;
 		}
 
+		/// <summary>
+		/// The other tabs may have changed the library's maps, heroes, charakters and actions;
+		/// the list of campaigns keeps its selection, which modify and delete work on.
+		/// </summary>
 		private void campaignTab_Enter(object sender, System.EventArgs e)
 		{
-			updateLists(campaignTab);
+			fillList(campaignsAvailableMaps, library.maps);
+			fillList(campaignsAvailableHeroes, library.heroes);
+			fillList(campaignsAvailableCharaks, library.charakters);
+			fillList(campaignsAvailableActions, library.actions);
 		}
 
 		/// <summary>
