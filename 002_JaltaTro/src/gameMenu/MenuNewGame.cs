@@ -173,6 +173,7 @@ namespace JaltaTro.gameMenu
             // reading from the same stream.
             BinaryReader reader = new BinaryReader(File.OpenRead((string)foundCampaigns[campaignsBox.getIndex()]));
             poroba.setCampaign(Loader.loadCampaign(reader));
+            SkinLoader.loadSkin(Loader.getCampaignsDirectory() + poroba.getCampaign().SkinName + ".skn");
 
             poroba.getCampaign().FileName = Path.GetFileNameWithoutExtension((string)foundCampaigns[campaignsBox.getIndex()]);
             Saver.CampaignToSave = poroba.getCampaign();

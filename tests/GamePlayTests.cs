@@ -1,0 +1,200 @@
+using System.Collections;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using PoRoBaEditor;
+using Xunit;
+
+// A two-map campaign written by the editor's own savers: one hero, one companion, one enemy
+// (team 2) and one objective per map; the player is team 1 (0-based 0).
+public static class TinyCampaign
+{
+	static string dir;
+
+	static GAPIimageSaver Pic(string name, Color color, int size)
+	{
+		return Pic(name, color, size, size, false);
+	}
+
+	// a plain picture, or with frame only its border (for glows and cursors)
+	static GAPIimageSaver Pic(string name, Color color, int width, int height, bool frame)
+	{
+		string path = Path.Combine(dir, name + ".png");
+		if (!File.Exists(path))
+			using (Bitmap bitmap = new Bitmap(width, height))
+			{
+				using (Graphics g = Graphics.FromImage(bitmap))
+				{
+					g.Clear(frame ? Color.Transparent : color);
+					if (frame)
+						g.DrawRectangle(new Pen(color, 2), 1, 1, width - 2, height - 2);
+				}
+				bitmap.Save(path, ImageFormat.Png);
+			}
+		return new GAPIimageSaver(width, height, path);
+	}
+
+	static void Skin(string path, GAPIfontSaver font)
+	{
+		SkinSaver skin = new SkinSaver();
+		int[] widths = { 240, 240, 20, 30, 30, 30, 30, 30, 30, 30, 30, 23, 23, 24, 24, 24, 24, 24, 24, 24, 24, 24 };
+		int[] heights = { 80, 10, 20, 20, 20, 20, 20, 20, 20, 20, 20, 12, 12, 24, 24, 24, 24, 24, 24, 24, 24, 24 };
+		for (int i = 0; i < widths.Length; i++)
+			skin.setSkinImage((enmSkinImage)i, Pic("skin" + i, i < 13 ? Color.DimGray : Color.FromArgb(255, 25 * (i - 12), 0, 255 - 25 * (i - 12)), widths[i], heights[i], i >= 13));
+		for (int i = 0; i < 3; i++)
+			skin.setSkinFont((enmSkinFont)i, font);
+		skin.exportSkin(path);
+	}
+
+	static ActionSaver Strike(string name, ushort damage, bool heals)
+	{
+		ActionSaver action = new ActionSaver();
+		action.name = name;
+		action.description = name;
+		action.apCost = 3;
+		action.range = heals ? (byte)2 : (byte)1;
+		action.hitZone = new CoordinateSaver[] { new CoordinateSaver(0, 0) };
+		action.hitsEnemies = !heals;
+		action.hitsTeamMates = heals;
+		action.attackPoints = 1000;
+		action.attacks = !heals;
+		action.minDamages[1] = damage;
+		action.maxDamages[1] = damage;
+		action.heals = heals;
+		action.minHpHealing = action.maxHpHealing = 10;
+		action.initiatorEffect = action.targetEffect = action.projectile = Pic("effect", Color.Yellow, 24);
+		return action;
+	}
+
+	static CharakterSaver Charakter(string name, Color color, ushort maxHP, ActionSaver action1, ActionSaver action2)
+	{
+		CharakterSaver charakter = new CharakterSaver();
+		charakter.name = name;
+		charakter.seeRange = 6;
+		charakter.speed = 10;
+		charakter.maxHP = maxHP;
+		charakter.maxAP = 6;
+		charakter.resistencies = new Resistency[] { Resistency.normal, Resistency.normal, Resistency.normal, Resistency.normal };
+		charakter.action1 = action1;
+		charakter.action2 = action2;
+		charakter.maxActionRange = 10;
+		charakter.egoism = charakter.comradeShip = charakter.fierceness = charakter.objectiveFactor = 10;
+		for (int i = 0; i < 4; i++)
+			charakter.standPix[i] = charakter.movePix[i] = charakter.gotHurtPix[i] = Pic(name, color, 24);
+		charakter.detailPic = Pic(name + "Detail", color, 30);
+		return charakter;
+	}
+
+	static GAPIfontSaver Font()
+	{
+		return new GAPIfontSaver(Path.Combine(Path.GetDirectoryName(typeof(MapSaver).Assembly.Location), "resources", "defaultFont9.pft"));
+	}
+
+	static GAPIrichTextSaver Text(string text)
+	{
+		GAPIrichTextSaver rich = new GAPIrichTextSaver();
+		rich.taggedText = text;
+		rich.fonts.Add(Font());
+		rich.colors.Add(new GAPIcolorSaver(200, 255, 200));
+		return rich;
+	}
+
+	// 12x12 (the board shows 11x11) grass with a rock column at x=3 (y 1..4); the player starts at (1,4), the enemy stands at (4,1).
+	static MapSaver Map(string name, CharakterSaver enemy, ObjectiveSaver objective)
+	{
+		MapSaver map = new MapSaver();
+		map.name = name;
+		map.briefing = Text("briefing of " + name);
+		map.debriefing = Text("debriefing of " + name);
+		TileTypeSaver grass = new TileTypeSaver("grass", 1, 0, 0, Color.Green.ToArgb(), new ArrayList());
+		TileTypeSaver rock = new TileTypeSaver("rock", 3, 0, 0, Color.Gray.ToArgb(), new ArrayList());
+		map.tiles = new TileSaver[12, 12];
+		for (int x = 0; x < 12; x++)
+			for (int y = 0; y < 12; y++)
+			{
+				map.tiles[x, y] = new TileSaver();
+				bool isRock = x == 3 && y > 0 && y < 5;
+				map.tiles[x, y].tileType = isRock ? rock : grass;
+				map.tiles[x, y].image = isRock ? Pic("rock", Color.Gray, 24) : Pic("grass", Color.Green, 24);
+			}
+		map.tiles[4, 1].charakter = enemy;
+		map.tiles[4, 1].charakterHereForTeam = 1;
+		map.tiles[4, 1].orderSaver = new OrderSaver();
+		map.tiles[4, 1].orderSaver.orderType = 1;
+		map.tiles[4, 1].orderSaver.pivotPosition = new CoordinateSaver(4, 1);
+		map.tiles[4, 1].orderSaver.wayPoints = new byte[0];
+		map.startCoordinates = new CoordinateSaver[] { new CoordinateSaver(1, 4), new CoordinateSaver(4, 1), new CoordinateSaver(-1, -1), new CoordinateSaver(-1, -1) };
+		map.wayPoints = new CoordinateSaver[256];
+		for (int i = 0; i < 256; i++)
+			map.wayPoints[i] = new CoordinateSaver(-1, -1);
+		map.wayPoints[0] = new CoordinateSaver(5, 0);
+		map.team1OptionalCharaks = 2;
+		map.team1Objectives.Add(objective);
+		return map;
+	}
+
+	/// <summary>
+	/// Writes name.cam, name.dat and the campaign's skin name.skn into folder (and the pictures they are made of) and returns
+	/// the path of the .cam.
+	/// </summary>
+	public static string Write(string folder, string name)
+	{
+		dir = folder;
+		Directory.CreateDirectory(dir);
+		ActionSaver strike = Strike("strike", 20, false);
+		ActionSaver heal = Strike("heal", 0, true);
+		ActionSaver scratch = Strike("scratch", 5, false);
+
+		HeroSaver hero = new HeroSaver();
+		hero.name = "Hero";
+		hero.description = "the hero";
+		hero.maxAbilityCount = 1;
+		hero.basicCharakter = Charakter("Hero", Color.Blue, 60, strike, heal);
+		hero.detailPic = Pic("HeroDetail", Color.Blue, 30);
+		HeroAbilitySaver blast = new HeroAbilitySaver();
+		blast.name = "blast";
+		blast.description = "blasts the fields around the hero";
+		blast.initiatorEffect = Pic("effect", Color.Yellow, 24);
+		blast.recoveryTime = 2;
+		blast.range = 1;
+		blast.unleashing = true;
+		blast.action = Strike("blast", 10, false);
+		hero.abilities.Add(blast);
+
+		ObjectiveSaver kill = new ObjectiveSaver();
+		kill.type = 1;
+		kill.morituriTeam = 1;
+		kill.description = "beat the enemy team";
+		kill.finishedMessage = "the enemy team is beaten";
+		kill.reward.newTalentPoints = 1;
+		ObjectiveSaver reach = new ObjectiveSaver();
+		reach.type = 2;
+		reach.goalWayPoint = 0;
+		reach.description = "reach the upper right corner";
+		reach.finishedMessage = "you reached the corner";
+
+		CampaignSaver campaign = new CampaignSaver();
+		campaign.name = name;
+		campaign.description = "a tiny campaign of two maps";
+		campaign.briefing = Text("briefing of the campaign");
+		campaign.debriefing = Text("debriefing of the campaign");
+		campaign.possibleHeroes.Add(hero);
+		campaign.startCharakters.Add(Charakter("Mate", Color.Cyan, 40, strike, heal));
+		campaign.startCharakterLevels.Add(0);
+		campaign.startCharakterPromotions.Add(0);
+		campaign.singlePlayerTeam = 0;
+		campaign.skinName = name;
+		Skin(Path.Combine(dir, name + ".skn"), Font());
+		campaign.actionTypeNames = new string[] { "blunt", "sharp", "elemental", "magic" };
+		CharakterSaver enemy = Charakter("Orc", Color.Red, 30, scratch, scratch);
+		campaign.maps.Add(Map("first map", enemy, kill));
+		campaign.maps.Add(Map("second map", enemy, reach));
+
+		DataHandler.clear();
+		string camPath = Path.Combine(dir, name + ".cam");
+		using (BinaryWriter writer = new BinaryWriter(File.Create(camPath)))
+			campaign.export(writer);
+		DataHandler.export(Path.Combine(dir, name + ".dat"));
+		return camPath;
+	}
+}
