@@ -1,9 +1,19 @@
+using System;
 using System.Collections;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using JaltaTro;
+using JaltaTro.gapiControls;
+using JaltaTro.gui;
 using PoRoBaEditor;
 using Xunit;
+using Color = System.Drawing.Color;
+using Resistency = PoRoBaEditor.Resistency;
+using Constants = JaltaTro.Constants;
 
 // A two-map campaign written by the editor's own savers: one hero, one companion, one enemy
 // (team 2) and one objective per map; the player is team 1 (0-based 0).
@@ -40,9 +50,9 @@ public static class TinyCampaign
 		int[] widths = { 240, 240, 20, 30, 30, 30, 30, 30, 30, 30, 30, 23, 23, 24, 24, 24, 24, 24, 24, 24, 24, 24 };
 		int[] heights = { 80, 10, 20, 20, 20, 20, 20, 20, 20, 20, 20, 12, 12, 24, 24, 24, 24, 24, 24, 24, 24, 24 };
 		for (int i = 0; i < widths.Length; i++)
-			skin.setSkinImage((enmSkinImage)i, Pic("skin" + i, i < 13 ? Color.DimGray : Color.FromArgb(255, 25 * (i - 12), 0, 255 - 25 * (i - 12)), widths[i], heights[i], i >= 13));
+			skin.setSkinImage((PoRoBaEditor.enmSkinImage)i, Pic("skin" + i, i < 13 ? Color.DimGray : Color.FromArgb(255, 25 * (i - 12), 0, 255 - 25 * (i - 12)), widths[i], heights[i], i >= 13));
 		for (int i = 0; i < 3; i++)
-			skin.setSkinFont((enmSkinFont)i, font);
+			skin.setSkinFont((PoRoBaEditor.enmSkinFont)i, font);
 		skin.exportSkin(path);
 	}
 
@@ -87,7 +97,7 @@ public static class TinyCampaign
 
 	static GAPIfontSaver Font()
 	{
-		return new GAPIfontSaver(Path.Combine(Path.GetDirectoryName(typeof(MapSaver).Assembly.Location), "resources", "defaultFont9.pft"));
+		return new GAPIfontSaver(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "resources", "defaultFont9.pft"));
 	}
 
 	static GAPIrichTextSaver Text(string text)
@@ -196,5 +206,132 @@ public static class TinyCampaign
 			campaign.export(writer);
 		DataHandler.export(Path.Combine(dir, name + ".dat"));
 		return camPath;
+	}
+}
+
+public class GamePlayTests
+{
+	static readonly string Folder = Path.Combine(Path.GetTempPath(), "GamePlayTests");
+
+	// the campaign as MenuNewGame and MenuLoadMap read it: its data, its skin, then its maps
+	static Campaign Load(out BinaryReader reader)
+	{
+		string cam = TinyCampaign.Write(Folder, "tiny");
+		DataExtractor.setNewByPath(Path.ChangeExtension(cam, ".dat"));
+		reader = new BinaryReader(File.OpenRead(cam));
+		Campaign campaign = Loader.loadCampaign(reader);
+		SkinLoader.loadSkin(Path.ChangeExtension(cam, ".skn"));
+		campaign.SelectedHero = campaign.PossibleHeroes[0];
+		campaign.ActiveMap = Loader.loadMap(reader);
+		return campaign;
+	}
+
+	static Map FirstMapBuiltUp(out Campaign campaign)
+	{
+		BinaryReader reader;
+		campaign = Load(out reader);
+		reader.Close();
+		campaign.ActiveMap.buildUp(campaign.SelectedHero, campaign.AllCompanions, null, null, null);
+		return campaign.ActiveMap;
+	}
+
+	static Charakter Enemy(Map map)
+	{
+		return map.getAllCharakters().FirstOrDefault(c => c.Team == 1);
+	}
+
+	// The player's turns are played the way BoardGUI and GameInputPanel drive MasterGUI: strike
+	// an enemy in reach (target, then confirm), else walk towards it (target, confirm), else end
+	// the turn. Objective dialogs are confirmed.
+	[Fact]
+	public void FirstMapIsWonByBeatingTheEnemyTeam()
+	{
+		MapReporter report = null;
+		Map map = null;
+		bool emptyClickChangedNothing = false;
+		Exception failure = null;
+		Thread thread = new Thread(() =>
+		{
+			try
+			{
+				Constants.SHOW_INTRO = false;
+				PoRoBa poroba = new PoRoBa();
+				Campaign campaign;
+				map = FirstMapBuiltUp(out campaign);
+				poroba.setCampaign(campaign);
+				poroba.setCurrentMenu(null);
+				bool[] teams = new bool[4];
+				teams[campaign.PlayerTeam] = true;
+				Game game = new Game(map, teams);
+				Charakter lastTurn = null;
+				int step = 0, turns = 0;
+				System.Windows.Forms.Timer player = new System.Windows.Forms.Timer();
+				player.Interval = 50;
+				player.Tick += (o, e) =>
+				{
+					foreach (Form dialog in Application.OpenForms.OfType<ConfirmationDialog>().ToArray())
+						dialog.DialogResult = DialogResult.OK;
+					MasterGUI gui = poroba.Controls.OfType<MasterGUI>().FirstOrDefault();
+					Charakter me = MasterGUI.ActiveCharakter;
+					if (gui == null || me == null || me.Team != campaign.PlayerTeam || !me.isLiving())
+						return;
+					if (me != lastTurn)
+					{
+						lastTurn = me;
+						step = 0;
+						if (++turns > 40)
+							game.stopGame();
+					}
+					Charakter enemy = Enemy(map);
+					if (turns == 1 && step == 0)
+					{
+						Coordinate before = me.getPosition();
+						int ap = me.ActionPoints;
+						gui.clickedOnTile(new Coordinate(11, 11));
+						emptyClickChangedNothing = me.getPosition().equals(before) && me.ActionPoints == ap
+							&& map.getCharakterAt(new Coordinate(11, 11)) == null && MasterGUI.ActiveCharakter == me;
+					}
+					if (enemy == null)
+						gui.endTurn();
+					else if (step == 0 || step == 2)
+					{
+						if (me.canPerformAction(0) && me.isValidActionTarget(map, enemy.getPosition(), 0))
+						{
+							gui.switchToActionInput(0);
+							gui.clickedOnTile(enemy.getPosition());
+							gui.clickedOnTile(enemy.getPosition());
+							step = 3;
+						}
+						else if (step == 0)
+						{
+							gui.switchToMoveInput();
+							Coordinate goal = me.getLegalTargets(map)[0].Cast<Coordinate>()
+								.OrderBy(c => c.distanceTo(enemy.getPosition())).ThenBy(c => -me.getRestAPat(c)).First();
+							gui.clickedOnTile(goal);
+							gui.clickedOnTile(goal);
+							gui.switchToNoInput();
+							step = 2;
+						}
+						else
+							step = 3;
+					}
+					else if (step == 3)
+						gui.endTurn();
+				};
+				player.Start();
+				report = game.start(poroba);
+				player.Stop();
+				poroba.endGame();
+			}
+			catch (Exception e) { failure = e; }
+		});
+		thread.SetApartmentState(ApartmentState.STA);
+		thread.Start();
+		Assert.True(thread.Join(120000), "the map did not end");
+		Assert.Null(failure);
+		Assert.True(emptyClickChangedNothing);
+		Assert.Equal(0, report.winnerTeam);
+		Assert.True(map.getAllObjectives(0)[0].Accomplished);
+		Assert.True(report.causedDamage[0] >= 30);
 	}
 }

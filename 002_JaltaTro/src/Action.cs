@@ -197,17 +197,17 @@ namespace JaltaTro
 		#region performAction
 		public ActionResultReporter performAction(Game game, Charakter attacker, Coordinate target)
 		{
-			return perform(game, attacker, attacker.getPosition(), target);
+			return perform(game, attacker, attacker.getPosition(), target, 0);
 		}
 
 		public ActionResultReporter performAction(Game game, MapEvent mapEvent)
 		{
-			return perform(game, null, mapEvent.Coord, mapEvent.Coord);
+			return perform(game, null, mapEvent.Coord, mapEvent.Coord, 0);
 		}
 
 		public ActionResultReporter performAction(Game game, Hero caster, HeroAbility ability)
 		{
-			return perform(game, caster, caster.getPosition(), caster.getPosition());
+			return perform(game, caster, caster.getPosition(), caster.getPosition(), ability.Range);
 		}
 
 		/// <summary>
@@ -216,13 +216,22 @@ namespace JaltaTro
 		/// don't top a roll up to 6/5 of its evasion points (with its tile's modifier), team mates
 		/// are always hit. A hit is critical with the per mille chance, raised by BACKSTAB_FACTOR
 		/// from behind and SIDEATTACK_FACTOR from the side. Without an attacker (map events) every
-		/// charakter counts as an enemy.
+		/// charakter counts as an enemy. A hero ability (around > 0) hits every field within its
+		/// range around the hero instead of the hit zone.
 		/// </summary>
-		private ActionResultReporter perform(Game game, Charakter attacker, Coordinate source, Coordinate target)
+		private ActionResultReporter perform(Game game, Charakter attacker, Coordinate source, Coordinate target, byte around)
 		{
 			Map map = game.Map;
 			Random random = Constants.randomizer;
 			Coordinate[] area = getHitCoords(map, source, target);
+			if (around > 0)
+			{
+				ArrayList inRange = new ArrayList();
+				foreach (Coordinate field in Constants.reachTree.getSurroundingFields(map, target, around, false))
+					if (map.isValidCoordinate(field))
+						inRange.Add(field);
+				area = (Coordinate[])inRange.ToArray(typeof(Coordinate));
+			}
 			ArrayList victims = new ArrayList();
 			for (int i = 0; i < area.Length; i++)
 			{
