@@ -196,7 +196,7 @@ public static class TinyCampaign
 		campaign.skinName = name;
 		Skin(Path.Combine(dir, name + ".skn"), Font());
 		campaign.actionTypeNames = new string[] { "blunt", "sharp", "elemental", "magic" };
-		CharakterSaver enemy = Charakter("Orc", Color.Red, 30, scratch, scratch);
+		CharakterSaver enemy = Charakter("Orc", Color.Red, 30, heal, scratch);
 		campaign.maps.Add(Map("first map", enemy, kill));
 		campaign.maps.Add(Map("second map", enemy, reach));
 
@@ -333,5 +333,65 @@ public class GamePlayTests
 		Assert.Equal(0, report.winnerTeam);
 		Assert.True(map.getAllObjectives(0)[0].Accomplished);
 		Assert.True(report.causedDamage[0] >= 30);
+		// DrCox's orc heals only team mates (action 1) and so has to scratch (action 2)
+		Assert.True(report.causedDamage[1] > 0);
+	}
+
+	// the orc stands at (4,1) with 6 AP, the rock column at x=3 costs 3 per field
+	[Fact]
+	public void MovingCostsTheTrespassCostOfEachField()
+	{
+		Campaign campaign;
+		Charakter orc = Enemy(FirstMapBuiltUp(out campaign));
+		orc.ActionPoints = 6;
+		orc.getLegalTargets(campaign.ActiveMap);
+		Assert.Equal(3, orc.getRestAPat(new Coordinate(3, 1)));
+		Assert.Equal(1, orc.getRestAPat(new Coordinate(0, 0)));
+		Assert.Equal(-1, orc.getRestAPat(new Coordinate(0, 2)));
+	}
+
+	[Fact]
+	public void ObjectivesFinishOnceWhenMet()
+	{
+		BinaryReader reader;
+		Campaign campaign = Load(out reader);
+		Map first = campaign.ActiveMap;
+		first.buildUp(campaign.SelectedHero, new Charakter[0], null, null, null);
+		Map second = Loader.loadMap(reader);
+		reader.Close();
+		second.buildUp(campaign.SelectedHero, new Charakter[0], null, null, null);
+
+		Assert.Null(first.checkObjectives(0, first.getAllCharakters(), 1));
+		Enemy(first).takeDamage(100);
+		Assert.NotNull(first.checkObjectives(0, first.getAllCharakters(), 2));
+		Assert.True(first.checkAllObjectivesComplete(0));
+
+		Charakter hero = second.getAllCharakters().First(c => c.Team == 0);
+		Assert.Null(second.checkObjectives(0, second.getAllCharakters(), 1));
+		second.setCharakter(hero.getPosition(), null);
+		second.setCharakter(new Coordinate(5, 0), hero);
+		hero.place(second, new Coordinate(5, 0));
+		Assert.NotNull(second.checkObjectives(0, second.getAllCharakters(), 2));
+		Assert.Null(second.checkObjectives(0, second.getAllCharakters(), 3));
+		Assert.True(second.checkAllObjectivesComplete(0));
+	}
+
+	// an unleashed ability hits every field within its range around the hero
+	[Fact]
+	public void HeroAbilityHitsTheEnemyNextToTheHero()
+	{
+		Campaign campaign;
+		Map map = FirstMapBuiltUp(out campaign);
+		Charakter orc = Enemy(map);
+		Hero hero = (Hero)map.getAllCharakters().First(c => c is Hero);
+		map.setCharakter(hero.getPosition(), null);
+		map.setCharakter(new Coordinate(4, 2), hero);
+		hero.place(map, new Coordinate(4, 2));
+		HeroAbility blast = hero.Abilities[0];
+		int hp = orc.HP;
+
+		blast.ActionToUnleash.performAction(new Game(map, new bool[4]), hero, blast);
+
+		Assert.Equal(hp - 10, orc.HP);
 	}
 }
