@@ -1,0 +1,159 @@
+using System.Collections;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using PoRoBaEditor;
+using Xunit;
+
+public class EditorMapTests
+{
+	static object Call(EditorForm form, string name, params object[] args)
+	{
+		return typeof(EditorForm).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
+	}
+
+	static T Get<T>(EditorForm form, string name)
+	{
+		return (T)typeof(EditorForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+	}
+
+	static GAPIimageSaver Image(string folder, string name, Color color)
+	{
+		string path = Path.Combine(folder, name + ".png");
+		using (Bitmap bitmap = new Bitmap(24, 24))
+		{
+			using (Graphics g = Graphics.FromImage(bitmap))
+				g.Clear(color);
+			bitmap.Save(path, ImageFormat.Png);
+		}
+		return new GAPIimageSaver(24, 24, path);
+	}
+
+	static GAPIimageSaver[] Images(GAPIimageSaver image)
+	{
+		return new GAPIimageSaver[] { image, image, image, image };
+	}
+
+	static CharakterSaver Charakter(string name, GAPIimageSaver image)
+	{
+		ActionSaver hit = new ActionSaver();
+		hit.name = "hit";
+		hit.hitZone = new CoordinateSaver[] { new CoordinateSaver(0, 0) };
+		hit.initiatorEffect = hit.targetEffect = hit.projectile = image;
+		CharakterSaver charakter = new CharakterSaver();
+		charakter.name = name;
+		charakter.resistencies = new PoRoBaEditor.Resistency[4];
+		charakter.action1 = charakter.action2 = hit;
+		charakter.standPix = charakter.movePix = charakter.gotHurtPix = Images(image);
+		charakter.detailPic = image;
+		return charakter;
+	}
+
+	static void Place(EditorForm form, CharakterSaver charakter, int x, int y, byte team)
+	{
+		TileSaver tile = form.tiles[x, y];
+		tile.charakter = charakter;
+		tile.charakterHereForTeam = team;
+		tile.orderSaver = new OrderSaver();
+		tile.orderSaver.pivotPosition = new CoordinateSaver((short)x, (short)y);
+		tile.orderSaver.wayPoints = new byte[0];
+	}
+
+	static ObjectiveSaver KillTeam(byte team, byte morituri, sbyte talentPoints)
+	{
+		ObjectiveSaver objective = new ObjectiveSaver();
+		objective.type = 1;
+		objective.team = team;
+		objective.morituriTeam = morituri;
+		objective.description = "kill team " + (morituri + 1);
+		objective.reward.newTalentPoints = talentPoints;
+		return objective;
+	}
+
+	// The map is made in the tab as the map creator leaves it (tiles, things on them, start
+	// coordinates, objectives), added, picked again, modified, and its export read by the game.
+	[Fact]
+	public void MapMadeInTheTabIsReadBackByTheGame()
+	{
+		string folder = Path.Combine(Path.GetTempPath(), "EditorMapTests");
+		Directory.CreateDirectory(folder);
+		GAPIimageSaver green = Image(folder, "green", Color.Green), blue = Image(folder, "blue", Color.Blue);
+		GAPIimageSaver red = Image(folder, "red", Color.Red);
+		TileTypeSaver grass = new TileTypeSaver("grass", 1, 0, 0, Color.Green.ToArgb(), new ArrayList { green });
+		TileTypeSaver water = new TileTypeSaver("water", 9, 0, 0, Color.Blue.ToArgb(), new ArrayList { blue });
+		DecoLivingSaver bird = new DecoLivingSaver();
+		bird.name = "bird";
+		bird.standImages = bird.moveImages = Images(red);
+		MapEventSaver wire = new MapEventSaver();
+		wire.name = wire.description = "tripwire";
+		wire.image = red;
+		wire.showArea = true;
+		wire.range = 2;
+
+		EditorForm form = new EditorForm();
+		Get<TextBox>(form, "mapName").Text = "valley";
+		Get<TextBox>(form, "mapsHTilesCount").Text = "12";
+		Get<TextBox>(form, "mapsVTilesCount").Text = "12";
+		Call(form, "mapsHTilesCount_Leave", null, null);
+		Call(form, "mapsVTilesCount_Leave", null, null);
+		for (int x = 0; x < 12; x++)
+			for (int y = 0; y < 12; y++)
+			{
+				form.tiles[x, y].tileType = x < 6 ? grass : water;
+				form.tiles[x, y].image = x < 6 ? green : blue;
+			}
+		form.tiles[2, 2].graphicObject = new GraphicObjectSaver(red);
+		form.tiles[3, 3].decoLiving = bird;
+		form.tiles[4, 4].mapEvent = wire;
+		Place(form, Charakter("knight", red), 1, 1, 0);
+		Place(form, Charakter("orc", red), 10, 10, 1);
+		form.currentStartCoords[0] = new CoordinateSaver(1, 2);
+		form.currentStartCoords[1] = new CoordinateSaver(10, 9);
+		Get<ListBox>(form, "mapsObjectivesTeam1").Items.Add(KillTeam(0, 1, 3));
+		Get<ListBox>(form, "mapsObjectivesTeam2").Items.Add(KillTeam(1, 0, 0));
+		Get<CheckBox>(form, "mapsFogOfWar").Checked = true;
+		Get<TrackBar>(form, "mapBackstabFactor").Value = 30;
+		// as the rich text creator leaves them: at least one font and one colour
+		GAPIrichTextSaver briefing = new GAPIrichTextSaver();
+		briefing.taggedText = "go";
+		briefing.fonts.Add(new GAPIfontSaver(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "resources", "defaultFont9.pft")));
+		briefing.colors.Add(new GAPIcolorSaver(200, 255, 200));
+		form.GetType().GetField("currentMapBriefing", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, briefing);
+		form.GetType().GetField("currentMapDebriefing", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, briefing);
+
+		Call(form, "butMapAddAsNew_Click", null, null);
+		Assert.Single(form.library.maps);
+		Get<TextBox>(form, "mapName").Text = "other";
+		Get<ListBox>(form, "mapsListBox").SelectedIndex = -1;
+		Get<ListBox>(form, "mapsListBox").SelectedIndex = 0;
+		Assert.Equal("valley", Get<TextBox>(form, "mapName").Text);
+		Get<TrackBar>(form, "mapCritDamageFactor").Value = 20;
+		Call(form, "butMapModify_Click", null, null);
+		MapSaver map = (MapSaver)form.library.maps[0];
+		Assert.Equal(20, map.crithitDamage);
+		form.Dispose();
+
+		DataHandler.clear();
+		MemoryStream stream = new MemoryStream();
+		map.export(new BinaryWriter(stream));
+		string dataPath = Path.Combine(folder, "map.dat");
+		DataHandler.export(dataPath);
+		JaltaTro.DataExtractor.setNewByPath(dataPath);
+		stream.Position = 0;
+		JaltaTro.Map loaded = JaltaTro.Loader.loadMap(new BinaryReader(stream));
+
+		Assert.Equal(stream.Length, stream.Position);
+		Assert.Equal(12, loaded.getLowerRight().X);
+		Assert.Equal("water", loaded.getTileType(11, 0).name);
+		Assert.Equal(1, loaded.getCharakterAt(10, 10).OriginalTeam);
+		Assert.Equal("knight", loaded.getCharakterAt(1, 1).Name);
+		Assert.NotNull(loaded.getMapEvent(4, 4));
+		Assert.NotNull(loaded.getDecoLiving(3, 3));
+		Assert.Equal(3, loaded.getAllObjectives(0)[0].getReward().TalentPoints);
+		Assert.Single(loaded.getAllObjectives(1));
+		Assert.Equal(3f, JaltaTro.Constants.BACKSTAB_FACTOR);
+		Assert.Equal(2f, JaltaTro.Constants.CRITICAL_HIT_DAMAGE_FACTOR);
+	}
+}
