@@ -320,9 +320,9 @@ namespace PoRoBaEditor
 			thisExe = System.Reflection.Assembly.GetExecutingAssembly();
 			string file = thisExe.GetModules()[0].FullyQualifiedName;
 			string path = System.IO.Path.GetDirectoryName(file);
-			// A trailing backslash is ensured so plain string concatenation below yields valid
-			// paths.
-			if (!path.EndsWith("\\")) path = path+"\\";
+			// A trailing separator is ensured so plain string concatenation below yields valid
+			// paths; a backslash would be taken as an escape in the game's arguments under Mono.
+			if (!path.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString())) path = path+System.IO.Path.DirectorySeparatorChar;
 			string resourcePath = path+"resources\\";
 			#endregion
 			textSaver.fonts.Add(new GAPIfontSaver(System.IO.Path.GetFullPath(resourcePath+"defaultFont9.pft")));
