@@ -19,18 +19,13 @@ public class EditorSkinTests
 		return null;
 	}
 
-	// Answers the dialog the form has open, as a user would: the image dialog gets the picture
-	// assigned and is done, a file dialog gets the path typed in and is confirmed, a message is closed.
-	static void Answer(string picture, string file)
+	// Answers the dialog the form has open, as a user would: a file dialog gets the path typed in
+	// and is confirmed, a message is closed.
+	static void Answer(string file)
 	{
 		foreach (Form dialog in Application.OpenForms.Cast<Form>().ToArray())
 		{
-			if (dialog is GAPIimageCreator && dialog.Visible)
-			{
-				((ListBox)Field(dialog, "assignedPaths")).Items.Add(picture);
-				((Button)Field(dialog, "butDone")).PerformClick();
-			}
-			else if (dialog.Visible && Field(dialog, "owner") is FileDialog)
+			if (dialog.Visible && Field(dialog, "owner") is FileDialog)
 			{
 				object owner = Field(dialog, "owner");
 				((ComboBox)Field(owner, "fileNameComboBox")).Text = file;
@@ -57,15 +52,18 @@ public class EditorSkinTests
 
 		EditorForm form = new EditorForm();
 		form.Show();
+		// the pictures and fonts as the image and font dialogs hand them to the tab (modal, so set here)
+		SkinSaver tabSkin = (SkinSaver)typeof(EditorForm).GetProperty("currentSkin", Private).GetValue(form);
+		Size[] sizes = (Size[])typeof(EditorForm).GetField("skinImageSizes", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+		for (int i = 0; i < sizes.Length; i++)
+			tabSkin.setSkinImage((enmSkinImage)i, new GAPIimageSaver(sizes[i].Width, sizes[i].Height, picture));
+		for (int i = 0; i < 3; i++)
+			tabSkin.setSkinFont((enmSkinFont)i, new GAPIfontSaver(font));
 		Timer answerer = new Timer();
-		string file = font;
+		string file = skin;
 		answerer.Interval = 50;
-		answerer.Tick += (s, e) => Answer(picture, file);
+		answerer.Tick += (s, e) => Answer(file);
 		answerer.Start();
-		foreach (MethodInfo handler in typeof(EditorForm).GetMethods(Private)
-			.Where(m => m.Name.StartsWith("skin") && m.Name.EndsWith("_Click")))
-			handler.Invoke(form, new object[] { null, EventArgs.Empty });
-		file = skin;
 		typeof(EditorForm).GetMethod("btnExportSkin_Click", Private).Invoke(form, new object[] { null, EventArgs.Empty });
 		answerer.Stop();
 		form.Dispose();

@@ -221,6 +221,8 @@ public class GamePlayTests
 		reader = new BinaryReader(File.OpenRead(cam));
 		Campaign campaign = Loader.loadCampaign(reader);
 		SkinLoader.loadSkin(Path.ChangeExtension(cam, ".skn"));
+		campaign.FileName = "tiny";
+		Saver.CampaignToSave = campaign;
 		campaign.SelectedHero = campaign.PossibleHeroes[0];
 		campaign.ActiveMap = Loader.loadMap(reader);
 		return campaign;
