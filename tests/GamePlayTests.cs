@@ -109,7 +109,7 @@ public static class TinyCampaign
 		return rich;
 	}
 
-	// 12x12 (the board shows 11x11) grass with a rock column at x=3 (y 1..4); the player starts at (1,4), the enemy stands at (4,1).
+	// 12x12 (the board shows 11x11) grass with a rock column at x=3 (y 1..4); the player starts at (1,4), the enemy stands next to it at (2,3).
 	static MapSaver Map(string name, CharakterSaver enemy, ObjectiveSaver objective)
 	{
 		MapSaver map = new MapSaver();
@@ -127,12 +127,12 @@ public static class TinyCampaign
 				map.tiles[x, y].tileType = isRock ? rock : grass;
 				map.tiles[x, y].image = isRock ? Pic("rock", Color.Gray, 24) : Pic("grass", Color.Green, 24);
 			}
-		map.tiles[4, 1].charakter = enemy;
-		map.tiles[4, 1].charakterHereForTeam = 1;
-		map.tiles[4, 1].orderSaver = new OrderSaver();
-		map.tiles[4, 1].orderSaver.orderType = 1;
-		map.tiles[4, 1].orderSaver.pivotPosition = new CoordinateSaver(4, 1);
-		map.tiles[4, 1].orderSaver.wayPoints = new byte[0];
+		map.tiles[2, 3].charakter = enemy;
+		map.tiles[2, 3].charakterHereForTeam = 1;
+		map.tiles[2, 3].orderSaver = new OrderSaver();
+		map.tiles[2, 3].orderSaver.orderType = 1;
+		map.tiles[2, 3].orderSaver.pivotPosition = new CoordinateSaver(2, 3);
+		map.tiles[2, 3].orderSaver.wayPoints = new byte[0];
 		map.startCoordinates = new CoordinateSaver[] { new CoordinateSaver(1, 4), new CoordinateSaver(4, 1), new CoordinateSaver(-1, -1), new CoordinateSaver(-1, -1) };
 		map.wayPoints = new CoordinateSaver[256];
 		for (int i = 0; i < 256; i++)
@@ -197,6 +197,7 @@ public static class TinyCampaign
 		Skin(Path.Combine(dir, name + ".skn"), Font());
 		campaign.actionTypeNames = new string[] { "blunt", "sharp", "elemental", "magic" };
 		CharakterSaver enemy = Charakter("Orc", Color.Red, 30, heal, scratch);
+		enemy.egoism = 0;
 		campaign.maps.Add(Map("first map", enemy, kill));
 		campaign.maps.Add(Map("second map", enemy, reach));
 
@@ -337,7 +338,7 @@ public class GamePlayTests
 		Assert.True(report.causedDamage[1] > 0);
 	}
 
-	// the orc stands at (4,1) with 6 AP, the rock column at x=3 costs 3 per field
+	// the orc stands at (2,3) with 6 AP, the rock column at x=3 costs 3 per field
 	[Fact]
 	public void MovingCostsTheTrespassCostOfEachField()
 	{
@@ -345,9 +346,9 @@ public class GamePlayTests
 		Charakter orc = Enemy(FirstMapBuiltUp(out campaign));
 		orc.ActionPoints = 6;
 		orc.getLegalTargets(campaign.ActiveMap);
-		Assert.Equal(3, orc.getRestAPat(new Coordinate(3, 1)));
-		Assert.Equal(1, orc.getRestAPat(new Coordinate(0, 0)));
-		Assert.Equal(-1, orc.getRestAPat(new Coordinate(0, 2)));
+		Assert.Equal(3, orc.getRestAPat(new Coordinate(3, 3)));
+		Assert.Equal(0, orc.getRestAPat(new Coordinate(6, 3)));
+		Assert.Equal(-1, orc.getRestAPat(new Coordinate(7, 3)));
 	}
 
 	[Fact]
@@ -385,8 +386,8 @@ public class GamePlayTests
 		Charakter orc = Enemy(map);
 		Hero hero = (Hero)map.getAllCharakters().First(c => c is Hero);
 		map.setCharakter(hero.getPosition(), null);
-		map.setCharakter(new Coordinate(4, 2), hero);
-		hero.place(map, new Coordinate(4, 2));
+		map.setCharakter(new Coordinate(2, 2), hero);
+		hero.place(map, new Coordinate(2, 2));
 		HeroAbility blast = hero.Abilities[0];
 		int hp = orc.HP;
 
