@@ -322,7 +322,7 @@ public class GamePlayTests
 				player.Start();
 				report = game.start(poroba);
 				player.Stop();
-				poroba.endGame();
+				poroba.Dispose();
 			}
 			catch (Exception e) { failure = e; }
 		});
