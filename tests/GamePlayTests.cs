@@ -255,6 +255,10 @@ public class GamePlayTests
 		{
 			try
 			{
+				// Constants' team colours are read from GAPIcolor, whose own initialiser reads
+				// Constants: when a test touched GAPIcolor first, they stayed null. The game itself
+				// touches Constants first; so do it again here, in that order.
+				typeof(Constants).TypeInitializer.Invoke(null, null);
 				Constants.SHOW_INTRO = false;
 				PoRoBa poroba = new PoRoBa();
 				Campaign campaign;
@@ -322,6 +326,11 @@ public class GamePlayTests
 				player.Start();
 				report = game.start(poroba);
 				player.Stop();
+				// endGame's Application.Exit would end the next test's game as well
+				poroba.Disposed -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), poroba, "PoRoBa_Disposed");
+				GAPIwrap.closeGapi();
+				Animator.stopAllAnimations();
+				Animator.endAnimator();
 				poroba.Dispose();
 			}
 			catch (Exception e) { failure = e; }
