@@ -328,10 +328,9 @@ public class GamePlayTests
 				player.Stop();
 				// endGame's Application.Exit would end the next test's game as well
 				poroba.Disposed -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), poroba, "PoRoBa_Disposed");
-				GAPIwrap.closeGapi();
 				Animator.stopAllAnimations();
-				Animator.endAnimator();
-				poroba.Dispose();
+				poroba.Close();
+				Application.DoEvents();
 			}
 			catch (Exception e) { failure = e; }
 		});
