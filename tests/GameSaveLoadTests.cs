@@ -37,9 +37,11 @@ public class GameSaveLoadTests
 		typeof(Game).GetField("currentCharakter", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(game, hero);
 		Saver.CampaignToSave = campaign;
 
+		string save = Path.Combine(Path.GetDirectoryName(campaigns), Constants.DIRECTORY_SAVES, "saveloadtest.pos");
+		// the save menus make the folder before they save
+		Directory.CreateDirectory(Path.GetDirectoryName(save));
 		Assert.True(Saver.saveGame("saveloadtest"));
 		Campaign loaded;
-		string save = Path.Combine(Path.GetDirectoryName(campaigns), Constants.DIRECTORY_SAVES, "saveloadtest.pos");
 		using (BinaryReader reader = new BinaryReader(File.OpenRead(save)))
 			loaded = Loader.loadSaveGame(reader);
 		using (BinaryReader reader = new BinaryReader(File.OpenRead(save)))
