@@ -41,6 +41,10 @@ public class GameSaveLoadTests
 		// the save menus make the folder before they save
 		Directory.CreateDirectory(Path.GetDirectoryName(save));
 		Assert.True(Saver.saveGame("saveloadtest"));
+		// the save has counted the time played so far; saving again counts only the time since
+		int played = game.getMapReporter().playedTime;
+		Assert.True(Saver.saveGame("saveloadtest"));
+		Assert.True(game.getMapReporter().playedTime - played < 1000);
 		Campaign loaded;
 		using (BinaryReader reader = new BinaryReader(File.OpenRead(save)))
 			loaded = Loader.loadSaveGame(reader);

@@ -212,11 +212,12 @@ namespace JaltaTro
 
         #region public method called getMapReporter()
         /// <summary>
-        /// Adds elapsed time each call, so calling it more than once counts the same time twice.
+        /// Adds the time elapsed since the last call, so a save during the game counts no time twice.
         /// </summary>
         public MapReporter getMapReporter()
         {
             mapReporter.playedTime += Environment.TickCount - gameStartTime;
+            gameStartTime = Environment.TickCount;
             mapReporter.quickSafesLeft = quickSafesLeft;
             // Tile count is lower-right X times Y, e.g. 20 by 15 gives 300; the revealed share is
             // then a fraction, 75 tiles giving 0.25.

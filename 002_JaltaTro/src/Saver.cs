@@ -92,9 +92,7 @@ namespace JaltaTro
 
 			try
 			{
-				// FileMode.OpenOrCreate does not truncate, so a new save shorter than an existing
-				// file of the same name leaves the old trailing bytes after the new data.
-				file=File.Open(Loader.getGameRootDirectory()+"\\saves\\"+fileName,FileMode.OpenOrCreate);
+				file=File.Open(Loader.getGameRootDirectory()+"\\saves\\"+fileName,FileMode.Create);
 				writer=new BinaryWriter(file);
 				
 				writer.Write("PoRoBa-SaveGame");
