@@ -190,6 +190,7 @@ namespace JaltaTro.gameMenu
                 //alle bloecke bzw animationen anhalten
                 Animator.stopAllAnimations();
                 // spiel starten
+                poroba.setCurrentMenu(null);
                 MapReporter mapReport = poroba.getCampaign().RunningGame.start(poroba);
                 // Cleared so the finished battle is not resumed again by a later continue or save.
                 poroba.getCampaign().RunningGame = null;
