@@ -157,7 +157,17 @@ namespace JaltaTro.gameMenu
             {
                 // A game in progress resumes directly; animations are stopped first.
                 Animator.stopAllAnimations();
-                poroba.getCampaign().RunningGame.start(poroba);
+                poroba.setCurrentMenu(null);
+                MapReporter mapReport = poroba.getCampaign().RunningGame.start(poroba);
+                // after the map as MenuMain's continue goes on
+                poroba.getCampaign().RunningGame = null;
+                Animator.stopAllAnimations();
+                Animator.animateMe(poroba, 2, true);
+                poroba.getCampaign().PlayTime += mapReport.playedTime;
+                if (mapReport.winnerTeam == poroba.getCampaign().PlayerTeam)
+                    poroba.setCurrentMenu(new MenuBriefing(poroba, poroba.getCampaign().ActiveMap.getDeBriefing(), null, new MenuAfterMap(poroba, mapReport), false));
+                else
+                    poroba.setCurrentMenu(new MenuAfterMap(poroba, mapReport));
             }
         }
 
