@@ -155,19 +155,8 @@ namespace JaltaTro.gameMenu
             }
             else
             {
-                // A game in progress resumes directly; animations are stopped first.
-                Animator.stopAllAnimations();
-                poroba.setCurrentMenu(null);
-                MapReporter mapReport = poroba.getCampaign().RunningGame.start(poroba);
-                // after the map as MenuMain's continue goes on
-                poroba.getCampaign().RunningGame = null;
-                Animator.stopAllAnimations();
-                Animator.animateMe(poroba, 2, true);
-                poroba.getCampaign().PlayTime += mapReport.playedTime;
-                if (mapReport.winnerTeam == poroba.getCampaign().PlayerTeam)
-                    poroba.setCurrentMenu(new MenuBriefing(poroba, poroba.getCampaign().ActiveMap.getDeBriefing(), null, new MenuAfterMap(poroba, mapReport), false));
-                else
-                    poroba.setCurrentMenu(new MenuAfterMap(poroba, mapReport));
+                // A game in progress resumes directly, as after continue.
+                MenuMain.resumeRunningGame(poroba);
             }
         }
 

@@ -186,25 +186,32 @@ namespace JaltaTro.gameMenu
                 poroba.setCurrentMenu(new MenuBriefing(poroba, poroba.getCampaign().ActiveMap.getBriefing(), null, charSelectMenu, true));
             }
             else
-            {
-                //alle bloecke bzw animationen anhalten
-                Animator.stopAllAnimations();
-                // spiel starten
-                poroba.setCurrentMenu(null);
-                MapReporter mapReport = poroba.getCampaign().RunningGame.start(poroba);
-                // Cleared so the finished battle is not resumed again by a later continue or save.
-                poroba.getCampaign().RunningGame = null;
-                //alle bloecke bzw animationen anhalten
-                Animator.stopAllAnimations();
-                Animator.animateMe(poroba, 2, true);
-                // Time from this battle is added to the campaign total.
-                poroba.getCampaign().PlayTime += mapReport.playedTime;
-                // deBriefing anzeigen - wenn gewonnen wurde
-                if (mapReport.winnerTeam == poroba.getCampaign().PlayerTeam)
-                    poroba.setCurrentMenu(new MenuBriefing(poroba, poroba.getCampaign().ActiveMap.getDeBriefing(), null, new MenuAfterMap(poroba, mapReport), false));
-                else
-                    poroba.setCurrentMenu(new MenuAfterMap(poroba, mapReport));
-            }
+                resumeRunningGame(poroba);
+        }
+
+        /// <summary>
+        /// Plays the campaign's running game on and goes on after the map; continue and the load
+        /// menu both resume a saved game this way.
+        /// </summary>
+        public static void resumeRunningGame(PoRoBa poroba)
+        {
+            //alle bloecke bzw animationen anhalten
+            Animator.stopAllAnimations();
+            // spiel starten
+            poroba.setCurrentMenu(null);
+            MapReporter mapReport = poroba.getCampaign().RunningGame.start(poroba);
+            // Cleared so the finished battle is not resumed again by a later continue or save.
+            poroba.getCampaign().RunningGame = null;
+            //alle bloecke bzw animationen anhalten
+            Animator.stopAllAnimations();
+            Animator.animateMe(poroba, 2, true);
+            // Time from this battle is added to the campaign total.
+            poroba.getCampaign().PlayTime += mapReport.playedTime;
+            // deBriefing anzeigen - wenn gewonnen wurde
+            if (mapReport.winnerTeam == poroba.getCampaign().PlayerTeam)
+                poroba.setCurrentMenu(new MenuBriefing(poroba, poroba.getCampaign().ActiveMap.getDeBriefing(), null, new MenuAfterMap(poroba, mapReport), false));
+            else
+                poroba.setCurrentMenu(new MenuAfterMap(poroba, mapReport));
         }
 
         private void loadButton_Click(object sender, EventArgs e)
