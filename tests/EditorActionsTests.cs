@@ -4,20 +4,11 @@ using System.Windows.Forms;
 using JaltaTro;
 using PoRoBaEditor;
 using Xunit;
+using static EditorFormAccess;
 
 public class EditorActionsTests
 {
 	static readonly BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
-
-	static T Field<T>(EditorForm form, string name)
-	{
-		return (T)typeof(EditorForm).GetField(name, Private).GetValue(form);
-	}
-
-	static void Call(EditorForm form, string name)
-	{
-		typeof(EditorForm).GetMethod(name, Private).Invoke(form, new object[] { null, null });
-	}
 
 	// An action is made and modified on the tab, with a temporary effect bound through "<- set",
 	// exported as the campaign export does and read by the game's Loader.
@@ -25,31 +16,31 @@ public class EditorActionsTests
 	public void ActionAddedAndModifiedInTheFormIsReadByTheGame()
 	{
 		EditorForm form = new EditorForm();
-		Field<TextBox>(form, "teStatName").Text = "poison";
-		Field<TextBox>(form, "teStatDescription").Text = "hurts each round";
-		Field<NumericUpDown>(form, "teStatDuration").Value = 3;
-		Field<NumericUpDown>(form, "teRoundlyHpChange").Value = -5;
-		Call(form, "butTeStatAddAsNew_Click");
-		Call(form, "butSetTeStatToAction_Click");
+		Get<TextBox>(form, "teStatName").Text = "poison";
+		Get<TextBox>(form, "teStatDescription").Text = "hurts each round";
+		Get<NumericUpDown>(form, "teStatDuration").Value = 3;
+		Get<NumericUpDown>(form, "teRoundlyHpChange").Value = -5;
+		Call(form, "butTeStatAddAsNew_Click", null, null);
+		Call(form, "butSetTeStatToAction_Click", null, null);
 
-		Field<TextBox>(form, "actionsName").Text = "sting";
-		Field<TextBox>(form, "actionsDescription").Text = "a poisoned sting";
-		Field<NumericUpDown>(form, "actionsApCost").Value = 3;
-		Field<NumericUpDown>(form, "actionsSpCost").Value = 2;
-		Field<NumericUpDown>(form, "actionsRange").Value = 2;
-		Field<NumericUpDown>(form, "actionsMinDamageSharp").Value = 5;
-		Field<NumericUpDown>(form, "actionsMaxDamageSharp").Value = 9;
-		Field<ComboBox>(form, "actionsTeType").SelectedIndex = 2;
-		Field<CheckBox>(form, "actionsGEonNonAffected").Checked = true;
-		Field<HitZoneSelector>(form, "hitZoneSelector").setSelection(
+		Get<TextBox>(form, "actionsName").Text = "sting";
+		Get<TextBox>(form, "actionsDescription").Text = "a poisoned sting";
+		Get<NumericUpDown>(form, "actionsApCost").Value = 3;
+		Get<NumericUpDown>(form, "actionsSpCost").Value = 2;
+		Get<NumericUpDown>(form, "actionsRange").Value = 2;
+		Get<NumericUpDown>(form, "actionsMinDamageSharp").Value = 5;
+		Get<NumericUpDown>(form, "actionsMaxDamageSharp").Value = 9;
+		Get<ComboBox>(form, "actionsTeType").SelectedIndex = 2;
+		Get<CheckBox>(form, "actionsGEonNonAffected").Checked = true;
+		Get<HitZoneSelector>(form, "hitZoneSelector").setSelection(
 			new CoordinateSaver[] { new CoordinateSaver(0, 0), new CoordinateSaver(0, -1) });
 		foreach (string image in new string[] { "currentInitiatorEffect", "currentTargetEffect", "currentProjectile" })
 			typeof(EditorForm).GetField(image, Private).SetValue(form, new GAPIimageSaver(24, 24, image + ".png"));
-		Call(form, "butActionAddAsNew_Click");
+		Call(form, "butActionAddAsNew_Click", null, null);
 
-		Field<NumericUpDown>(form, "actionsAttackPoints").Value = 70;
-		Field<TrackBar>(form, "actionsCriticalHitPossibility").Value = 125;
-		Call(form, "butActionModify_Click");
+		Get<NumericUpDown>(form, "actionsAttackPoints").Value = 70;
+		Get<TrackBar>(form, "actionsCriticalHitPossibility").Value = 125;
+		Call(form, "butActionModify_Click", null, null);
 
 		Assert.Single(form.library.actions);
 		MemoryStream stream = new MemoryStream();

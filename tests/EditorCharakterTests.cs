@@ -4,19 +4,10 @@ using System.Windows.Forms;
 using JaltaTro;
 using PoRoBaEditor;
 using Xunit;
+using static EditorFormAccess;
 
 public class EditorCharakterTests
 {
-	static object Call(EditorForm form, string name, params object[] args)
-	{
-		return typeof(EditorForm).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
-	}
-
-	static T Get<T>(EditorForm form, string name)
-	{
-		return (T)typeof(EditorForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-	}
-
 	static ActionSaver NewAction(string name)
 	{
 		GAPIimageSaver pic = new GAPIimageSaver(24, 24, "effect.png");

@@ -2,19 +2,10 @@ using System.Reflection;
 using System.Windows.Forms;
 using PoRoBaEditor;
 using Xunit;
+using static EditorFormAccess;
 
 public class EditorHeroMapEventTests
 {
-	static void Call(EditorForm form, string name, params object[] args)
-	{
-		typeof(EditorForm).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
-	}
-
-	static T Get<T>(EditorForm form, string name)
-	{
-		return (T)typeof(EditorForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-	}
-
 	static void Click(EditorForm form, string handler)
 	{
 		Call(form, handler, null, null);

@@ -6,19 +6,10 @@ using System.Reflection;
 using System.Windows.Forms;
 using PoRoBaEditor;
 using Xunit;
+using static EditorFormAccess;
 
 public class EditorMapTests
 {
-	static object Call(EditorForm form, string name, params object[] args)
-	{
-		return typeof(EditorForm).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
-	}
-
-	static T Get<T>(EditorForm form, string name)
-	{
-		return (T)typeof(EditorForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-	}
-
 	static GAPIimageSaver Image(string folder, string name, Color color)
 	{
 		string path = Path.Combine(folder, name + ".png");

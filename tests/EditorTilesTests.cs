@@ -3,45 +3,36 @@ using System.Reflection;
 using System.Windows.Forms;
 using PoRoBaEditor;
 using Xunit;
+using static EditorFormAccess;
 
 public class EditorTilesTests
 {
-	static object Field(EditorForm form, string name)
-	{
-		return typeof(EditorForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-	}
-
-	static void Call(EditorForm form, string name)
-	{
-		typeof(EditorForm).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, null });
-	}
-
 	// Add as new takes the tab's values, images and transitions; modify changes the selected tile
 	// type in place.
 	[Fact]
 	public void TileTypeIsAddedAndModifiedThroughTheTab()
 	{
 		EditorForm form = new EditorForm();
-		ArrayList images = ((TilePicShower)Field(form, "tileTypesPicShower")).getImages();
-		ListBox transitsOver = (ListBox)Field(form, "tileTypeTransitsOver");
+		ArrayList images = (Get<TilePicShower>(form, "tileTypesPicShower")).getImages();
+		ListBox transitsOver = Get<ListBox>(form, "tileTypeTransitsOver");
 		images.Add(new GAPIimageSaver(24, 24, "grass.png"));
-		((TextBox)Field(form, "tileTypeName")).Text = "grass";
-		((NumericUpDown)Field(form, "tileTypeTrespassCost")).Value = 3;
-		Call(form, "butTileTypeAddAsNew_Click");
+		(Get<TextBox>(form, "tileTypeName")).Text = "grass";
+		(Get<NumericUpDown>(form, "tileTypeTrespassCost")).Value = 3;
+		Call(form, "butTileTypeAddAsNew_Click", null, null);
 		TileTypeSaver grass = (TileTypeSaver)form.library.tileTypes[0];
 		Assert.Equal(3, grass.trespassCost);
 		Assert.Single(grass.boundImages);
 
-		((TextBox)Field(form, "tileTypeName")).Text = "sand";
+		(Get<TextBox>(form, "tileTypeName")).Text = "sand";
 		transitsOver.Items.Add(new TransitionSaver("grass"));
-		Call(form, "butTileTypeAddAsNew_Click");
+		Call(form, "butTileTypeAddAsNew_Click", null, null);
 		Assert.Equal(2, form.library.tileTypes.Count);
 
-		((ListBox)Field(form, "tileTypeListbox")).SelectedIndex = 0;
+		(Get<ListBox>(form, "tileTypeListbox")).SelectedIndex = 0;
 		Assert.Empty(transitsOver.Items);
-		((TextBox)Field(form, "tileTypeName")).Text = "meadow";
-		((NumericUpDown)Field(form, "tileTypeAttackModifier")).Value = -2;
-		Call(form, "butTileTypeModify_Click");
+		(Get<TextBox>(form, "tileTypeName")).Text = "meadow";
+		(Get<NumericUpDown>(form, "tileTypeAttackModifier")).Value = -2;
+		Call(form, "butTileTypeModify_Click", null, null);
 		Assert.Same(grass, form.library.tileTypes[0]);
 		Assert.Equal("meadow", grass.name);
 		Assert.Equal(-2, grass.attackModifier);
