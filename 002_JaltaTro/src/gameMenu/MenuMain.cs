@@ -140,6 +140,7 @@ namespace JaltaTro.gameMenu
             JaltaTro.gameMenu.MenuActionSelect actionSelectMenu;
             JaltaTro.gameMenu.MenuItemSelect itemSelectMenu;
             JaltaTro.gameMenu.MenuAbilitySelect abilitySelectMenu;
+            JaltaTro.gameMenu.MenuTalentSelect talentSelectMenu;
             
             //load the saved game
             // - first load the right campaign
@@ -168,19 +169,28 @@ namespace JaltaTro.gameMenu
                 actionSelectMenu = new MenuActionSelect(poroba);
                 itemSelectMenu = new MenuItemSelect(poroba);
                 abilitySelectMenu = new MenuAbilitySelect(poroba);
+                talentSelectMenu = new MenuTalentSelect(poroba);
                 // - make the menus mutually awaire of each other (to switch between them)
                 charSelectMenu.ActionSelectMenu = actionSelectMenu;
                 charSelectMenu.ItemSelectMenu = itemSelectMenu;
                 charSelectMenu.AbilitySelectMenu = abilitySelectMenu;
+                charSelectMenu.TalentSelectMenu = talentSelectMenu;
                 actionSelectMenu.CharakterSelectMenu = charSelectMenu;
                 actionSelectMenu.ItemSelectMenu = itemSelectMenu;
                 actionSelectMenu.AbilitySelectMenu = abilitySelectMenu;
+                actionSelectMenu.TalentSelectMenu = talentSelectMenu;
                 itemSelectMenu.CharakterSelectMenu = charSelectMenu;
                 itemSelectMenu.ActionSelectMenu = actionSelectMenu;
                 itemSelectMenu.AbilitySelectMenu = abilitySelectMenu;
+                itemSelectMenu.TalentSelectMenu = talentSelectMenu;
                 abilitySelectMenu.CharakterSelectMenu = charSelectMenu;
                 abilitySelectMenu.ActionSelectMenu = actionSelectMenu;
                 abilitySelectMenu.ItemSelectMenu = itemSelectMenu;
+                abilitySelectMenu.TalentSelectMenu = talentSelectMenu;
+                talentSelectMenu.CharakterSelectMenu = charSelectMenu;
+                talentSelectMenu.ActionSelectMenu = actionSelectMenu;
+                talentSelectMenu.ItemSelectMenu = itemSelectMenu;
+                talentSelectMenu.AbilitySelectMenu = abilitySelectMenu;
 
                 // - now jump into the map
                 poroba.setCurrentMenu(new MenuBriefing(poroba, poroba.getCampaign().ActiveMap.getBriefing(), null, charSelectMenu, true));
