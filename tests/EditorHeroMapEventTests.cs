@@ -134,4 +134,18 @@ public class EditorHeroMapEventTests
 		Assert.Empty(hero.items);
 		form.Dispose();
 	}
+
+	// A hero item added with no type chosen gets the first type, which the game knows, and is
+	// shown again when it is picked.
+	[Fact]
+	public void HeroItemAddedWithNoTypeIsPickedAgain()
+	{
+		EditorForm form = FormWithActionAndCharakter("heroTab");
+		Get<TextBox>(form, "heroItemName").Text = "ring";
+		SetImage(form, "heroItemImage");
+		Click(form, "butHeroItemAdd_Click");
+		Assert.Equal(HeroItemType.armor, ((HeroItemSaver)Assert.Single(form.library.heroItems)).type);
+		Assert.Equal(0, Get<ComboBox>(form, "heroItemType").SelectedIndex);
+		form.Dispose();
+	}
 }

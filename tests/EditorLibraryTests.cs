@@ -40,4 +40,17 @@ public class EditorLibraryTests
 		form.Dispose();
 		File.Delete(path);
 	}
+
+	// Files - Exit closes the editor straight after its start, while its name boxes are empty;
+	// the boxes tell the user and do not keep the form open.
+	[Fact]
+	public void ExitClosesTheEditorWithEmptyNameBoxes()
+	{
+		EditorForm form = new EditorForm();
+		form.Show();
+		System.Windows.Forms.Timer answerer = EditorFormAccess.AnswerDialogs(null);
+		Call(form, "menuPointExit_Click", null, null);
+		answerer.Stop();
+		Assert.True(form.IsDisposed);
+	}
 }

@@ -6,36 +6,10 @@ using System.Reflection;
 using System.Windows.Forms;
 using PoRoBaEditor;
 using Xunit;
+using static EditorFormAccess;
 
 public class EditorSkinTests
 {
-	static readonly BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
-
-	static object Field(object owner, string name)
-	{
-		for (Type type = owner.GetType(); type != null; type = type.BaseType)
-			if (type.GetField(name, Private) != null)
-				return type.GetField(name, Private).GetValue(owner);
-		return null;
-	}
-
-	// Answers the dialog the form has open, as a user would: a file dialog gets the path typed in
-	// and is confirmed, a message is closed.
-	static void Answer(string file)
-	{
-		foreach (Form dialog in Application.OpenForms.Cast<Form>().ToArray())
-		{
-			if (dialog.Visible && Field(dialog, "owner") is FileDialog)
-			{
-				object owner = Field(dialog, "owner");
-				((ComboBox)Field(owner, "fileNameComboBox")).Text = file;
-				((Button)Field(owner, "openSaveButton")).PerformClick();
-			}
-			else if (dialog.Visible && !(dialog is EditorForm))
-				dialog.Close();
-		}
-	}
-
 	[Fact]
 	public void SkinSetUpInTheTabIsExportedAndReadByTheGame()
 	{
@@ -53,18 +27,14 @@ public class EditorSkinTests
 		EditorForm form = new EditorForm();
 		form.Show();
 		// the pictures and fonts as the image and font dialogs hand them to the tab (modal, so set here)
-		SkinSaver tabSkin = (SkinSaver)typeof(EditorForm).GetProperty("currentSkin", Private).GetValue(form);
+		SkinSaver tabSkin = (SkinSaver)typeof(EditorForm).GetProperty("currentSkin", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
 		Size[] sizes = (Size[])typeof(EditorForm).GetField("skinImageSizes", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
 		for (int i = 0; i < sizes.Length; i++)
 			tabSkin.setSkinImage((enmSkinImage)i, new GAPIimageSaver(sizes[i].Width, sizes[i].Height, picture));
 		for (int i = 0; i < 3; i++)
 			tabSkin.setSkinFont((enmSkinFont)i, new GAPIfontSaver(font));
-		Timer answerer = new Timer();
-		string file = skin;
-		answerer.Interval = 50;
-		answerer.Tick += (s, e) => Answer(file);
-		answerer.Start();
-		typeof(EditorForm).GetMethod("btnExportSkin_Click", Private).Invoke(form, new object[] { null, EventArgs.Empty });
+		Timer answerer = AnswerDialogs(skin);
+		Call(form, "btnExportSkin_Click", null, EventArgs.Empty);
 		answerer.Stop();
 		form.Dispose();
 

@@ -39,4 +39,16 @@ public class EditorTilesTests
 		Assert.Equal("grass", ((TransitionSaver)((TileTypeSaver)form.library.tileTypes[1]).transitions[0]).transitsOver);
 		form.Dispose();
 	}
+
+	// After a deco living's picture is chosen, the image dialog takes pictures of any size again.
+	[Fact]
+	public void DecoLivingPictureLeavesTheImageSizeUnlocked()
+	{
+		EditorForm form = new EditorForm();
+		Timer answerer = AnswerDialogs(null);
+		Call(form, "butDecoStandUp_Click", null, null);
+		answerer.Stop();
+		Assert.True(Get<NumericUpDown>(Get<GAPIimageCreator>(form, "imageCreator"), "imageWidth").Enabled);
+		form.Dispose();
+	}
 }

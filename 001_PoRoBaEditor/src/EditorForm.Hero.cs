@@ -233,7 +233,7 @@ namespace PoRoBaEditor
 		{
 			item.name = heroItemName.Text;
 			item.description = heroItemDescription.Text;
-			item.type = (HeroItemType)heroItemType.SelectedIndex;
+			item.type = (HeroItemType)System.Math.Max(0, heroItemType.SelectedIndex);
 			item.image = (GAPIimageSaver)heroItemImage.Tag;
 			item.virtues = new ArrayList(heroItemVirtues.Items);
 		}
@@ -262,7 +262,7 @@ namespace PoRoBaEditor
 			}
 			HeroItemSaver.HeroItemVirtue virtue = new HeroItemSaver.HeroItemVirtue();
 			virtue.itemEffect = (ItemEffect)heroItemVirtueType.SelectedIndex;
-			virtue.amount = short.Parse(heroItemAmount.Text);
+			short.TryParse(heroItemAmount.Text, out virtue.amount);
 			// the entries of the list are the numbers 0 to 9
 			virtue.enhancables = (byte)System.Math.Max(0, heroItemEnhanceTimes.SelectedIndex);
 			heroItemVirtues.Items.Add(virtue);

@@ -258,20 +258,14 @@ namespace PoRoBaEditor
 		private void checkNotNullString(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			if (((Control)sender).Text.Trim().Length == 0)
-			{
 				MessageBox.Show("Please enter a text.");
-				e.Cancel = true;
-			}
 		}
 
 		private void checkShort(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			short value;
 			if (!short.TryParse(((Control)sender).Text, out value))
-			{
 				MessageBox.Show("Please enter a whole number from " + short.MinValue + " to " + short.MaxValue + ".");
-				e.Cancel = true;
-			}
 		}
 	}
 }

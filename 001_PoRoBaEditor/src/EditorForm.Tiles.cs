@@ -244,7 +244,9 @@ namespace PoRoBaEditor
 			else
 				imageCreator.reset();
 			imageCreator.lockOnSize(Constants.TILE_SIZE, Constants.TILE_SIZE);
-			if (imageCreator.ShowDialog() == DialogResult.OK)
+			DialogResult result = imageCreator.ShowDialog();
+			imageCreator.unlockSize();
+			if (result == DialogResult.OK)
 			{
 				showDecoImage(label, imageCreator.getGAPIimageSaver());
 				if (changedDecoLiving < byte.MaxValue)
