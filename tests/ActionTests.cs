@@ -47,7 +47,10 @@ public class ActionTests
 		for (int x = 0; x < 5; x++)
 			for (int y = 0; y < 5; y++)
 				tiles[x, y] = new Tile(0, null, null);
-		TileType[] types = { new TileType("grass", 1, 0, 0, Color.Green, new TileType.Transition[0]) };
+		// the lower right field is a hill, whose effect modifier of 3 takes damage off
+		tiles[4, 4] = new Tile(1, null, null);
+		TileType[] types = { new TileType("grass", 1, 0, 0, Color.Green, new TileType.Transition[0]),
+			new TileType("hill", 1, 3, 0, Color.Brown, new TileType.Transition[0]) };
 		return new Map("test", null, null, tiles, types, new Coordinate[4], new Coordinate[0], new byte[4],
 			null, enmActionTypes.blunt, null, null, null, null);
 	}
@@ -61,11 +64,45 @@ public class ActionTests
 		Map map = NewMap();
 		Charakter attacker = Place(map, loaded, 0, 2, 3);
 		Charakter enemy = Place(map, loaded, 1, 2, 2);
+		Charakter onHill = Place(map, loaded, 1, 4, 4);
+		Game game = new Game(map, new bool[4]);
 
-		ActionResultReporter report = loaded.performAction(new Game(map, new bool[4]), attacker, new Coordinate(2, 2));
+		ActionResultReporter report = loaded.performAction(game, attacker, new Coordinate(2, 2));
+		loaded.performAction(game, attacker, new Coordinate(4, 4));
 
 		Assert.Equal(HitType.NORMAL_HIT, report.hitType[0]);
 		Assert.Equal(100 - (10 - 4), enemy.HP);
+		Assert.Equal(100 - (10 - 4 - 3), onHill.HP);
+	}
+
+	// A map event's action, exported with a zero hit zone and the event's range, hits every field
+	// within that range around the event.
+	[Fact]
+	public void MapEventActionHitsTheFieldsWithinTheEventsRange()
+	{
+		Action trap = NewAction("trap", true, false);
+		trap.setAttack(new ushort[] { 0, 10, 0, 0 }, new ushort[] { 0, 10, 0, 0 });
+		Map map = NewMap();
+		Charakter near = Place(map, trap, 0, 1, 0);
+		Charakter far = Place(map, trap, 0, 3, 0);
+		MapEvent mapEvent = new MapEvent(new Coordinate(0, 0), "trap", null, false, 0, false, false, trap, 2, 0, 0);
+
+		trap.performAction(new Game(map, new bool[4]), mapEvent);
+
+		Assert.Equal(100 - (10 - 4), near.HP);
+		Assert.Equal(100, far.HP);
+	}
+
+	// The hit-zone picture of the editor's largest reach, 5 fields, shows the target field in the
+	// middle and the hit field above it.
+	[Fact]
+	public void HitZoneImageOfReachFiveShowsTargetAndHitField()
+	{
+		GAPIimage image = new Action("far", "test", 2, 0, 3, false, false, new Coordinate[] { new Coordinate(0, -5) },
+			true, false, 1000, 0).getHitZoneImage();
+
+		Assert.Equal(GAPIcolor.Yellow.Color, image.Image[5 * image.Width + 5]);
+		Assert.Equal(GAPIcolor.Red.Color, image.Image[5]);
 	}
 
 	[Fact]

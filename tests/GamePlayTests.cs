@@ -109,7 +109,7 @@ public static class TinyCampaign
 		return rich;
 	}
 
-	// 12x12 (the board shows 11x11) grass with a rock column at x=3 (y 1..4); the player starts at (1,4), the enemy stands next to it at (2,3).
+	// 10x10 grass, smaller than the 11x11 board, with a rock column at x=3 (y 1..4); the player starts at (1,4), the enemy stands next to it at (2,3).
 	static MapSaver Map(string name, CharakterSaver enemy, ObjectiveSaver objective)
 	{
 		MapSaver map = new MapSaver();
@@ -118,9 +118,9 @@ public static class TinyCampaign
 		map.debriefing = Text("debriefing of " + name);
 		TileTypeSaver grass = new TileTypeSaver("grass", 1, 0, 0, Color.Green.ToArgb(), new ArrayList());
 		TileTypeSaver rock = new TileTypeSaver("rock", 3, 0, 0, Color.Gray.ToArgb(), new ArrayList());
-		map.tiles = new TileSaver[12, 12];
-		for (int x = 0; x < 12; x++)
-			for (int y = 0; y < 12; y++)
+		map.tiles = new TileSaver[10, 10];
+		for (int x = 0; x < 10; x++)
+			for (int y = 0; y < 10; y++)
 			{
 				map.tiles[x, y] = new TileSaver();
 				bool isRock = x == 3 && y > 0 && y < 5;
@@ -294,9 +294,9 @@ public class GamePlayTests
 					{
 						Coordinate before = me.getPosition();
 						int ap = me.ActionPoints;
-						gui.clickedOnTile(new Coordinate(11, 11));
+						gui.clickedOnTile(new Coordinate(9, 9));
 						emptyClickChangedNothing = me.getPosition().equals(before) && me.ActionPoints == ap
-							&& map.getCharakterAt(new Coordinate(11, 11)) == null && MasterGUI.ActiveCharakter == me;
+							&& map.getCharakterAt(new Coordinate(9, 9)) == null && MasterGUI.ActiveCharakter == me;
 					}
 					if (enemy == null)
 						gui.endTurn();

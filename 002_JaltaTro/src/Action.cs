@@ -202,7 +202,7 @@ namespace JaltaTro
 
 		public ActionResultReporter performAction(Game game, MapEvent mapEvent)
 		{
-			return perform(game, null, mapEvent.Coord, mapEvent.Coord, 0);
+			return perform(game, null, mapEvent.Coord, mapEvent.Coord, mapEvent.Range);
 		}
 
 		public ActionResultReporter performAction(Game game, Hero caster, HeroAbility ability)
@@ -216,8 +216,9 @@ namespace JaltaTro
 		/// don't top a roll up to 6/5 of its evasion points (with its tile's modifier), team mates
 		/// are always hit. A hit is critical with the per mille chance, raised by BACKSTAB_FACTOR
 		/// from behind and SIDEATTACK_FACTOR from the side. Without an attacker (map events) every
-		/// charakter counts as an enemy. A hero ability (around > 0) hits every field within its
-		/// range around the hero instead of the hit zone.
+		/// charakter counts as an enemy. A hero ability or a map event (around > 0) hits every field
+		/// within its range around the hero or the event instead of the hit zone. The effect modifier
+		/// of the victim's tile is taken off each attacked damage type like armour.
 		/// </summary>
 		private ActionResultReporter perform(Game game, Charakter attacker, Coordinate source, Coordinate target, byte around)
 		{
@@ -283,7 +284,7 @@ namespace JaltaTro
 				report.defence[i] = new int[4];
 				if (attacks)
 				{
-					int sum = 0;
+					int sum = 0, tileEffect = map.getTileType(field).effectModifier;
 					for (int t = 0; t < 4; t++)
 					{
 						Resistency res = victim.getResistency(t);
@@ -296,7 +297,7 @@ namespace JaltaTro
 						}
 						report.attack[i][t] = (int)(attack * Constants.RESISTENCY_EFFECT_FACTORS[(byte)res]);
 						report.defence[i][t] = res == Resistency.immune ? Int32.MaxValue : (int)armor;
-						report.damage[i][t] = Math.Max(0, report.attack[i][t] - (int)armor);
+						report.damage[i][t] = report.attack[i][t] == 0 ? 0 : Math.Max(0, report.attack[i][t] - (int)armor - tileEffect);
 						sum += report.damage[i][t];
 					}
 					victim.takeDamage(sum);
@@ -340,7 +341,7 @@ namespace JaltaTro
 				reach = Math.Max(reach, Math.Max(Math.Abs(hitZone[i].X), Math.Abs(hitZone[i].Y)));
 			int cells = 2 * reach + 1;
 			int cell = Math.Max(1, 20 / cells);
-			int size = cells * cell;
+			int size = cells * cell, gap = cell > 1 ? 1 : 0;
 			ushort[] pixels = new ushort[size * size];
 			for (int p = 0; p < pixels.Length; p++)
 				pixels[p] = GAPIcolor.DarkGray.Color;
@@ -350,8 +351,8 @@ namespace JaltaTro
 				int cx = (i < hitZone.Length ? hitZone[i].X : 0) + reach;
 				int cy = (i < hitZone.Length ? hitZone[i].Y : 0) + reach;
 				ushort color = i < hitZone.Length ? GAPIcolor.Red.Color : GAPIcolor.Yellow.Color;
-				for (int y = cy * cell + 1; y < (cy + 1) * cell; y++)
-					for (int x = cx * cell + 1; x < (cx + 1) * cell; x++)
+				for (int y = cy * cell + gap; y < (cy + 1) * cell; y++)
+					for (int x = cx * cell + gap; x < (cx + 1) * cell; x++)
 						if (i < hitZone.Length || pixels[y * size + x] == GAPIcolor.DarkGray.Color)
 							pixels[y * size + x] = color;
 			}

@@ -974,7 +974,7 @@ namespace JaltaTro.gui
 					// anzeige des objectes und zeichnen
 					getObject = map.getCharakterAt(myX, myY);
 
-					if (map.getSeen(myX, myY, MasterGUI.ActiveTeam) && getObject!=null) 
+					if (getObject!=null && map.getSeen(myX, myY, MasterGUI.ActiveTeam)) 
 					{
 						// During a move animation the moving unit is drawn at the animated offset
 						// and without shadow or frame.
