@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using JaltaTro;
 using JaltaTro.gameMenu;
@@ -35,6 +36,50 @@ public class GameMenuTests
 			game.Click(briefing, "goOnButton");
 			MenuHeroSelect heroes = game.Menu<MenuHeroSelect>();
 			Assert.Equal("Hero", game.OnForm(() => GameRun.Get<GapiTextBox>(heroes, "heroName").getText()));
+		}
+	}
+
+	// the options menu writes its choices to config.cfg when left, and Loader.loadConstants reads them again
+	[Fact]
+	public void OptionsChosenInTheMenuAreWrittenToConfigAndReadAgain()
+	{
+		using (GameRun game = new GameRun().Start())
+		{
+			game.Click(game.Menu<MenuMain>(), "optionsButton");
+			MenuOptions options = game.Menu<MenuOptions>();
+			game.Click(GameRun.Get<GapiTextBox[]>(options, "difficultyButtons")[2]);
+			game.Click(GameRun.Get<GapiTextBox[]>(options, "movementSpeedButtons")[4]);
+			game.Click(options, "autoQuitSave");
+			game.Click(options, "backButton");
+			game.Menu<MenuMain>();
+			Constants.DIFFICULTY_LEVEL = 1;
+			Constants.MOVEMENT_SPEED = 6;
+			Constants.AUTO_QUIT_SAVE = true;
+
+			Loader.loadConstants();
+
+			Assert.Equal(2, Constants.DIFFICULTY_LEVEL);
+			Assert.Equal(Constants.MOVEMENT_SPEEDS[4], Constants.MOVEMENT_SPEED);
+			Assert.False(Constants.AUTO_QUIT_SAVE);
+			Constants.DIFFICULTY_LEVEL = 1;
+			Constants.MOVEMENT_SPEED = 6;
+			Constants.AUTO_QUIT_SAVE = true;
+		}
+	}
+
+	// JaltaTro.exe <campaign.cam>,<difficulty> shows the campaign's briefing at that difficulty,
+	// with the hero selection after it (its two message boxes are confirmed)
+	[Fact]
+	public void TestModeStartsAtTheCampaignsBriefingAtTheDifficulty()
+	{
+		string cam = TinyCampaign.Write(Path.Combine(Path.GetTempPath(), "GameTestMode"), "testmode");
+		using (GameRun game = new GameRun().Start(cam + ",2"))
+		{
+			MenuBriefing briefing = game.Menu<MenuBriefing>();
+			Assert.Equal(2, Constants.DIFFICULTY_LEVEL);
+			Assert.Equal("testmode", game.Form.getCampaign().Name);
+			Assert.IsType<MenuHeroSelect>(GameRun.Get<BackgroundPanel>(briefing, "nextMenu"));
+			Constants.DIFFICULTY_LEVEL = 1;
 		}
 	}
 }
