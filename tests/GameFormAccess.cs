@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using JaltaTro;
+using JaltaTro.gameMenu;
 using JaltaTro.gapiControls;
 using JaltaTro.gui;
 
@@ -47,6 +48,7 @@ sealed class GameRun : IDisposable
 	public GameRun Start(params string[] args)
 	{
 		Constants.SHOW_INTRO = false;
+		PoRoBa[] before = Application.OpenForms.OfType<PoRoBa>().ToArray();
 		thread = new Thread(() =>
 		{
 			try { typeof(PoRoBa).Assembly.EntryPoint.Invoke(null, new object[] { args }); }
@@ -54,7 +56,7 @@ sealed class GameRun : IDisposable
 		});
 		thread.SetApartmentState(ApartmentState.STA);
 		thread.Start();
-		Until(() => (Form = Application.OpenForms.OfType<PoRoBa>().FirstOrDefault()) != null && Form.IsHandleCreated);
+		Until(() => (Form = Application.OpenForms.OfType<PoRoBa>().Except(before).FirstOrDefault()) != null && Form.IsHandleCreated);
 		return this;
 	}
 
@@ -112,16 +114,69 @@ sealed class GameRun : IDisposable
 	}
 
 	// clicks the control; the click runs on the form's thread and may go on there (a map runs
-	// until it ends), so it is not waited for
+	// until it ends), so only its start is waited for
 	public void Click(Control control)
+	{
+		Raise(control, "OnClick", EventArgs.Empty);
+	}
+
+	// presses the mouse on the control at x, y
+	public void Press(Control control, int x, int y)
+	{
+		Raise(control, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
+	}
+
+	void Raise(Control control, string method, EventArgs args)
 	{
 		lastClicked = control.Parent ?? control;
 		Control thread = control.IsHandleCreated ? control : (Control)Form;
+		ManualResetEvent started = new ManualResetEvent(false);
 		thread.BeginInvoke((MethodInvoker)(() =>
 		{
-			try { typeof(Control).GetMethod("OnClick", Private).Invoke(control, new object[] { EventArgs.Empty }); }
+			started.Set();
+			try { typeof(Control).GetMethod(method, Private).Invoke(control, new object[] { args }); }
 			catch (Exception e) { failure = e; }
 		}));
+		// clicks run in the order given: the next waits until this one has started
+		Until(() => started.WaitOne(0));
+	}
+
+	// selects the item in the list, as a tap on it does
+	public void Choose(GapiListBox list, object item)
+	{
+		Form.Invoke((MethodInvoker)(() =>
+		{
+			list.setSelectedIndex(list.Items.ToList().IndexOf(item));
+			list.OnIndexChanged();
+		}));
+	}
+
+	// the briefing shown, once its go-on button is enabled, and its text
+	public MenuBriefing Briefing(out string text)
+	{
+		MenuBriefing briefing = Menu<MenuBriefing>(m => Get<PictureButton>(m, "goOnButton").Enabled);
+		text = Get<GAPIrichText>(Get<Control>(briefing, "briefingBox"), "richText").getPureText().Trim();
+		return briefing;
+	}
+
+	// new game in the main menu, the campaign chosen and gone on with: the campaign's briefing
+	public MenuBriefing NewCampaign(string campaign, out string text)
+	{
+		Click(Menu<MenuMain>(), "nuGameButton");
+		MenuNewGame menu = Menu<MenuNewGame>(m => Get<GapiListBox>(m, "campaignsBox").Items.Contains(campaign));
+		Choose(Get<GapiListBox>(menu, "campaignsBox"), campaign);
+		Click(menu, "goOnButton");
+		return Briefing(out text);
+	}
+
+	// on from the campaign's briefing with its first hero, through the first map's briefing
+	public MenuCharakterSelect NewGame(string campaign)
+	{
+		string text;
+		Click(NewCampaign(campaign, out text), "goOnButton");
+		Click(Menu<MenuHeroSelect>(), "goOnButton");
+		Click(Briefing(out text), "goOnButton");
+		return Menu<MenuCharakterSelect>();
 	}
 
 	public void Click(object owner, string button)
@@ -150,12 +205,19 @@ sealed class GameRun : IDisposable
 		try
 		{
 			if (thread != null && thread.IsAlive && Form != null)
-				Form.BeginInvoke((MethodInvoker)(() =>
+			{
+				// a running map is ended first, as its gui's quit does, so that the game's loop returns
+				Form.Invoke((MethodInvoker)(() =>
 				{
 					if (Form.getCampaign() != null && Form.getCampaign().RunningGame != null)
 						Form.getCampaign().RunningGame.stopGame();
-					Form.endGame();
+					foreach (MasterGUI gui in Form.Controls.OfType<MasterGUI>())
+						gui.endTurn();
 				}));
+				for (int i = 0; i < 100 && OnForm(() => Form.Controls.OfType<MasterGUI>().Any()); i++)
+					Thread.Sleep(100);
+				Form.BeginInvoke((MethodInvoker)Form.endGame);
+			}
 			if (thread != null && !thread.Join(30000))
 				throw new TimeoutException("the game did not end");
 		}

@@ -3,6 +3,7 @@ using System.Linq;
 using JaltaTro;
 using JaltaTro.gameMenu;
 using JaltaTro.gapiControls;
+using JaltaTro.gui;
 using Xunit;
 
 // The main menu's jobs, played through the menus as a player clicks them.
@@ -26,16 +27,62 @@ public class GameMenuTests
 	{
 		using (GameRun game = new GameRun().WithCampaign("newgame").Start())
 		{
-			game.Click(game.Menu<MenuMain>(), "nuGameButton");
-			MenuNewGame menu = game.Menu<MenuNewGame>(m => GameRun.Get<GapiListBox>(m, "campaignsBox").Items.Contains("newgame"));
-			GapiListBox list = GameRun.Get<GapiListBox>(menu, "campaignsBox");
-			game.OnForm(() => { list.setSelectedIndex(list.Items.ToList().IndexOf("newgame")); list.OnIndexChanged(); return 0; });
-			game.Click(menu, "goOnButton");
-			MenuBriefing briefing = game.Menu<MenuBriefing>(m => GameRun.Get<PictureButton>(m, "goOnButton").Enabled);
-			Assert.Equal("newgame", game.Form.getCampaign().Name);
+			string text;
+			MenuBriefing briefing = game.NewCampaign("newgame", out text);
+			Assert.Equal("briefing of the campaign", text);
 			game.Click(briefing, "goOnButton");
 			MenuHeroSelect heroes = game.Menu<MenuHeroSelect>();
 			Assert.Equal("Hero", game.OnForm(() => GameRun.Get<GapiTextBox>(heroes, "heroName").getText()));
+		}
+	}
+
+	// the preparation menus as MenuNewGame links them lead to each other; a companion taken and a
+	// talent point spent there reach the team and the hero when MenuStartMap starts the map
+	[Fact]
+	public void CompanionAndTalentChosenBeforeTheMapReachTheMap()
+	{
+		using (GameRun game = new GameRun().WithCampaign("prepare").Start())
+		{
+			MenuCharakterSelect charakters = game.NewGame("prepare");
+			game.Click(charakters, "takeThis");
+			game.Click(charakters, "goToActionSelect");
+			game.Click(game.Menu<MenuActionSelect>(), "goToItemSelect");
+			game.Click(game.Menu<MenuItemSelect>(), "goToAbilitySelect");
+			game.Click(game.Menu<MenuAbilitySelect>(), "goToTalentSelect");
+			MenuTalentSelect talents = game.Menu<MenuTalentSelect>();
+			int power = game.Form.getCampaign().SelectedHero.getTalentLevels(Hero.HeroTalent.power);
+			game.Press(GameRun.Get<StarsBox>(talents, "powerStars"), 62, 5);
+			game.Click(talents, "goOnButton");
+			game.Click(game.Menu<MenuStartMap>(), "goOnButton");
+			game.PlayersTurn();
+
+			Charakter[] team = game.OnForm(() => game.Form.getCampaign().ActiveMap.getAllCharakters().Where(c => c.Team == 0).ToArray());
+			Assert.Contains(team, c => c.Name == "Mate");
+			Assert.Equal(power + 1, game.Form.getCampaign().SelectedHero.getTalentLevels(Hero.HeroTalent.power));
+		}
+	}
+
+	// a won map's MenuAfterMap goes on to the next map's briefing, with the objective's talent point given
+	[Fact]
+	public void WonMapGoesOnToTheNextMapsBriefingWithTheReward()
+	{
+		using (GameRun game = new GameRun().WithCampaign("aftermap").Start())
+		{
+			game.Click(game.NewGame("aftermap"), "goOnButton");
+			game.Click(game.Menu<MenuStartMap>(), "goOnButton");
+			Campaign campaign = game.Form.getCampaign();
+			int points = campaign.RestTalentPoints;
+			MasterGUI gui = game.PlayersTurn();
+			// the player's strike takes the enemy team's last hit points
+			game.OnForm(() => { campaign.ActiveMap.getAllCharakters().Single(c => c.Team == 1).takeDamage(100); gui.endTurn(); return 0; });
+			string text;
+			game.Click(game.Briefing(out text), "goOnButton");
+			Assert.Equal("debriefing of first map", text);
+			game.Click(game.Menu<MenuAfterMap>(), "goOnButton");
+			game.Briefing(out text);
+
+			Assert.Equal("briefing of second map", text);
+			Assert.Equal(points + 1, campaign.RestTalentPoints);
 		}
 	}
 

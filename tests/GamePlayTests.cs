@@ -193,6 +193,7 @@ public static class TinyCampaign
 		campaign.startCharakterLevels.Add(0);
 		campaign.startCharakterPromotions.Add(0);
 		campaign.singlePlayerTeam = 0;
+		campaign.startTalentPoints = 1;
 		campaign.skinName = name;
 		Skin(Path.Combine(dir, name + ".skn"), Font());
 		campaign.actionTypeNames = new string[] { "blunt", "sharp", "elemental", "magic" };
