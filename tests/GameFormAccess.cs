@@ -105,11 +105,12 @@ sealed class GameRun : IDisposable
 		return menu;
 	}
 
-	// the open dialog of type T
-	public T Dialog<T>() where T : Form
+	// the open dialog of type T (and of that type name)
+	public T Dialog<T>(string typeName = null) where T : Form
 	{
 		T dialog = null;
-		Until(() => (dialog = Application.OpenForms.OfType<T>().FirstOrDefault()) != null && dialog.IsHandleCreated);
+		Until(() => (dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => typeName == null || f.GetType().Name == typeName)) != null
+			&& dialog.IsHandleCreated && dialog.Visible);
 		return dialog;
 	}
 
@@ -129,15 +130,20 @@ sealed class GameRun : IDisposable
 	void Raise(Control control, string method, EventArgs args)
 	{
 		lastClicked = control.Parent ?? control;
-		Control thread = control.IsHandleCreated ? control : (Control)Form;
+		Do(control.IsHandleCreated ? control : Form, () => typeof(Control).GetMethod(method, Private).Invoke(control, new object[] { args }));
+	}
+
+	// runs the action on the control's thread; actions run in the order given, each waits until
+	// the one before has started
+	public void Do(Control on, MethodInvoker action)
+	{
 		ManualResetEvent started = new ManualResetEvent(false);
-		thread.BeginInvoke((MethodInvoker)(() =>
+		on.BeginInvoke((MethodInvoker)(() =>
 		{
 			started.Set();
-			try { typeof(Control).GetMethod(method, Private).Invoke(control, new object[] { args }); }
+			try { action(); }
 			catch (Exception e) { failure = e; }
 		}));
-		// clicks run in the order given: the next waits until this one has started
 		Until(() => started.WaitOne(0));
 	}
 
@@ -184,6 +190,29 @@ sealed class GameRun : IDisposable
 		Click(Get<Control>(owner, button));
 		if (owner is Control && !(owner is Form))
 			lastClicked = (Control)owner;
+	}
+
+	// the save menu: the name typed into its text input, then saved
+	public void Save(MenuSave menu, string name)
+	{
+		Click(menu, "textInputButton");
+		TextInputDialog input = Dialog<TextInputDialog>();
+		input.Invoke((MethodInvoker)(() => input.setText(name)));
+		Click(input, "okButton");
+		// the dialog has returned the name to the menu
+		Until(() => OnForm(() => Get<GapiTextBox>(menu, "fileName").getText() == name));
+		Click(menu, "saveButton");
+		Until(() => File.Exists(Path.Combine(Saves, name + ".pos")));
+	}
+
+	// the main menu's load: the save chosen in the load menu and loaded
+	public void Load(string name)
+	{
+		Click(Menu<MenuMain>(), "loadButton");
+		MenuLoad menu = Menu<MenuLoad>(m => Get<GapiListBox>(m, "availableSaves").Items.OfType<SaveTeaser>().Any(t => t.fileName == name));
+		GapiListBox list = Get<GapiListBox>(menu, "availableSaves");
+		Choose(list, list.Items.OfType<SaveTeaser>().First(t => t.fileName == name));
+		Click(menu, "loadButton");
 	}
 
 	// the map running on the form: its gui, once a charakter of the player's team has its turn

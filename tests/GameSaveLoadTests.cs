@@ -1,74 +1,84 @@
 using System.IO;
 using System.Linq;
-using System.Reflection;
+using System.Windows.Forms;
 using JaltaTro;
+using JaltaTro.gameMenu;
+using JaltaTro.gui;
 using Xunit;
 
+// Saves written by the game's save menus and resumed through the load menu and the main menu's
+// continue, as a player clicks them.
 public class GameSaveLoadTests
 {
-	// A running game on the campaign's first map is saved with Saver and loaded with Loader, as
-	// MenuSave and MenuLoad do; the charakters come back where they stood, with their values.
-	[Fact]
-	public void SavedRunningGameLoadsWithCharakterPositionsAndValues()
+	// from the briefing of a game resumed between maps, through the companions to the talents
+	static void ToTalents(GameRun game)
 	{
-		string campaigns = Path.Combine(Path.GetDirectoryName(typeof(Loader).Assembly.Location), Constants.DIRECTORY_CAMPAIGN);
-		string cam = TinyCampaign.Write(campaigns, "saveload");
-		DataExtractor.setNewByPath(Path.ChangeExtension(cam, ".dat"));
-		Campaign campaign;
-		using (BinaryReader reader = new BinaryReader(File.OpenRead(cam)))
-		{
-			campaign = Loader.loadCampaign(reader);
-			campaign.ActiveMap = Loader.loadMap(reader);
-		}
-		campaign.FileName = "saveload";
-		campaign.SelectedHero = campaign.PossibleHeroes[0];
-		Map map = campaign.ActiveMap;
-		map.buildUp(campaign.SelectedHero, campaign.AllCompanions, null, null, null);
-		Game game = new Game(map, new bool[] { true, false, false, false });
-		game.setMapReporter(new MapReporter());
-		campaign.RunningGame = game;
-		Charakter hero = map.getAllCharakters().First(c => c is Hero);
-		map.setCharakter(hero.getPosition(), null);
-		map.setCharakter(new Coordinate(6, 6), hero);
-		hero.place(map, new Coordinate(6, 6));
-		Charakter orc = map.getAllCharakters().First(c => c.Team == 1);
-		orc.takeDamage(7);
-		// the charakter whose turn it is, as Game.start sets it
-		typeof(Game).GetField("currentCharakter", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(game, hero);
-		Saver.CampaignToSave = campaign;
+		string text;
+		game.Click(game.Briefing(out text), "goOnButton");
+		Assert.Equal("briefing of first map", text);
+		game.Click(game.Menu<MenuCharakterSelect>(), "goToTalentSelect");
+		game.Menu<MenuTalentSelect>();
+	}
 
-		string save = Path.Combine(Path.GetDirectoryName(campaigns), Constants.DIRECTORY_SAVES, "saveloadtest.pos");
-		// the save menus make the folder before they save
-		Directory.CreateDirectory(Path.GetDirectoryName(save));
-		Assert.True(Saver.saveGame("saveloadtest"));
-		// the save has counted the time played so far; saving again counts only the time since
-		int played = game.getMapReporter().playedTime;
-		Assert.True(Saver.saveGame("saveloadtest"));
-		Assert.True(game.getMapReporter().playedTime - played < 1000);
-		Campaign loaded;
-		using (BinaryReader reader = new BinaryReader(File.OpenRead(save)))
-			loaded = Loader.loadSaveGame(reader);
-		using (BinaryReader reader = new BinaryReader(File.OpenRead(save)))
+	// A game saved by the save menu between maps comes back through the load menu and through
+	// continue, each time with the preparation menus linked up to the talent menu.
+	[Fact]
+	public void GameSavedBetweenMapsIsResumedByLoadAndByContinue()
+	{
+		using (GameRun game = new GameRun().WithCampaign("between").Start())
 		{
-			reader.ReadString();
-			reader.ReadByte();
-			SaveTeaser teaser = Loader.loadSaveGameTeaser(reader);
-			Assert.Equal("Hero", teaser.heroName);
-			Assert.Equal(0, teaser.mapNumber);
+			game.Click(game.NewGame("between"), "toMainMenu");
+			game.Click(game.Menu<MenuRunningMain>(), "saveButton");
+			MenuSave save = game.Menu<MenuSave>();
+			game.Save(save, "between");
+			game.Click(save, "backButton");
+			game.Click(game.Menu<MenuRunningMain>(), "toMainButton");
+			game.Load("between");
+			ToTalents(game);
+			game.Click(game.Menu<MenuTalentSelect>(), "toMainMenu");
+			game.Click(game.Menu<MenuRunningMain>(), "toMainButton");
+			game.Click(game.Menu<MenuMain>(), "continueButton");
+			ToTalents(game);
 		}
-		File.Delete(save);
+	}
 
-		Charakter[] before = map.getAllCharakters(), after = loaded.ActiveMap.getAllCharakters();
-		Assert.Equal(before.Length, after.Length);
-		foreach (Charakter c in before)
+	// the map quit through the game's own menu, back to the main menu; the quit's own save goes,
+	// so that continue takes the save under test
+	static void QuitMap(GameRun game, MasterGUI gui)
+	{
+		game.Do(gui, gui.showMenu);
+		game.Click(game.Dialog<GameDialog>(), "btnQuit");
+		MenuAfterMap after = game.Menu<MenuAfterMap>();
+		File.Delete(Path.Combine(GameRun.Saves, Constants.AUTO_SAVE_FILE_NAME + ".pos"));
+		game.Click(after, "backButton");
+		game.Click(game.Menu<MenuRunningMain>(), "toMainButton");
+	}
+
+	// A game saved inside a running map by the game's own save dialog comes back through the load
+	// menu and through continue straight into the map, the hurt enemy as it was.
+	[Fact]
+	public void GameSavedInsideARunningMapIsResumedByLoadAndByContinue()
+	{
+		using (GameRun game = new GameRun().WithCampaign("running").Start())
 		{
-			Charakter back = loaded.ActiveMap.getCharakterAt(c.getPosition());
-			Assert.Equal(c.Name, back.Name);
-			Assert.Equal(c.Team, back.Team);
-			Assert.Equal(c.HP, back.HP);
-			Assert.Equal(c.MaxHP, back.MaxHP);
-			Assert.Equal(c.ActionPoints, back.ActionPoints);
+			game.Click(game.NewGame("running"), "goOnButton");
+			game.Click(game.Menu<MenuStartMap>(), "goOnButton");
+			MasterGUI gui = game.PlayersTurn();
+			int hp = game.OnForm(() => { Charakter orc = game.Form.getCampaign().ActiveMap.getAllCharakters().Single(c => c.Team == 1); orc.takeDamage(7); return orc.HP; });
+			game.Do(gui, gui.showMenu);
+			game.Click(game.Dialog<GameDialog>(), "btnSave");
+			Form frame = game.Dialog<Form>("SaveFrame");
+			frame.Invoke((MethodInvoker)(() => GameRun.Get<TextBox>(frame, "saveNameBox").Text = "running"));
+			game.Click(frame, "saveButton");
+			QuitMap(game, gui);
+
+			game.Load("running");
+			gui = game.PlayersTurn();
+			Assert.Equal(hp, game.OnForm(() => game.Form.getCampaign().ActiveMap.getAllCharakters().Single(c => c.Team == 1).HP));
+			QuitMap(game, gui);
+			game.Click(game.Menu<MenuMain>(), "continueButton");
+			game.PlayersTurn();
+			Assert.Equal(hp, game.OnForm(() => game.Form.getCampaign().ActiveMap.getAllCharakters().Single(c => c.Team == 1).HP));
 		}
-		Assert.True(loaded.ActiveMap.getCharakterAt(new Coordinate(6, 6)) is Hero);
 	}
 }
