@@ -6,25 +6,14 @@ using System.Reflection;
 using System.Windows.Forms;
 using PoRoBaEditor;
 using Xunit;
+using static EditorFormAccess;
 
 public class EditorCampaignTests
 {
-	static readonly BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
-
-	static object Call(EditorForm form, string name, params object[] args)
-	{
-		return typeof(EditorForm).GetMethod(name, Private).Invoke(form, args);
-	}
-
-	static T Control<T>(EditorForm form, string name)
-	{
-		return (T)typeof(EditorForm).GetField(name, Private).GetValue(form);
-	}
-
 	// selects the entry in the list of available ones and clicks the button that adds it
 	static void Add(EditorForm form, string list, object entry, string button)
 	{
-		Control<ListBox>(form, list).SelectedItem = entry;
+		Get<ListBox>(form, list).SelectedItem = entry;
 		Call(form, button, null, EventArgs.Empty);
 	}
 
@@ -114,19 +103,19 @@ public class EditorCampaignTests
 		form.library.actions.Add(heal);
 		Call(form, "campaignTab_Enter", null, EventArgs.Empty);
 
-		Control<TextBox>(form, "campaignsName").Text = "two maps";
+		Get<TextBox>(form, "campaignsName").Text = "two maps";
 		typeof(EditorForm).GetField("campaignBriefing", Private).SetValue(form, NewText());
 		typeof(EditorForm).GetField("campaignDebriefing", Private).SetValue(form, NewText());
-		Control<ComboBox>(form, "campaignTeamSelector").SelectedIndex = 0;
+		Get<ComboBox>(form, "campaignTeamSelector").SelectedIndex = 0;
 		Add(form, "campaignsAvailableMaps", wide, "butCampaignsAddMap_Click");
 		Add(form, "campaignsAvailableMaps", narrow, "butCampaignsAddMap_Click");
-		Control<ListBox>(form, "campaignsAssignedMaps").SelectedItem = narrow;
+		Get<ListBox>(form, "campaignsAssignedMaps").SelectedItem = narrow;
 		Call(form, "butCampaignsMoveMapUp_Click", null, EventArgs.Empty);
 		Add(form, "campaignsAvailableHeroes", knight, "butCampaignsAddHero_Click");
 		Add(form, "campaignsAvailableHeroes", witch, "butCampaignsAddHero_Click");
-		Control<HScrollBar>(form, "camGeneralLevel").Value = 50;
-		Control<NumericUpDown>(form, "numCamRelativeLevel").Value = -2;
-		Control<NumericUpDown>(form, "numCamPromotions").Value = 3;
+		Get<HScrollBar>(form, "camGeneralLevel").Value = 50;
+		Get<NumericUpDown>(form, "numCamRelativeLevel").Value = -2;
+		Get<NumericUpDown>(form, "numCamPromotions").Value = 3;
 		Add(form, "campaignsAvailableCharaks", dog, "butCampaignsAddStartCharakter_Click");
 		Add(form, "campaignsAvailableActions", heal, "butAddStartAction_Click");
 		Call(form, "butAddAsNewCampaign_Click", null, EventArgs.Empty);

@@ -4,7 +4,7 @@ using PoRoBaEditor;
 // Reaches the editor form's private controls and handlers, as the designer code wires them.
 static class EditorFormAccess
 {
-	const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+	public const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
 
 	public static T Get<T>(EditorForm form, string name)
 	{

@@ -1,16 +1,11 @@
 using System.Collections;
 using System.IO;
-using System.Reflection;
 using PoRoBaEditor;
 using Xunit;
+using static EditorFormAccess;
 
 public class EditorLibraryTests
 {
-	static object Call(EditorForm form, string name, params object[] args)
-	{
-		return typeof(EditorForm).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
-	}
-
 	// Save Library and Load/Add Library pass the file chosen in their dialog to saveLibrary and
 	// loadLibrary; the menu "Save Library - ok" saves to the library's own file without a dialog.
 	[Fact]
