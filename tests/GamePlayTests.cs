@@ -338,8 +338,12 @@ public class GamePlayTests
 			catch (Exception e) { failure = e; }
 		});
 		thread.SetApartmentState(ApartmentState.STA);
-		thread.Start();
-		Assert.True(thread.Join(120000), "the map did not end");
+		// the won map's own save goes again with the run
+		using (new GameRun())
+		{
+			thread.Start();
+			Assert.True(thread.Join(120000), "the map did not end");
+		}
 		Assert.Null(failure);
 		Assert.True(emptyClickChangedNothing);
 		Assert.Equal(0, report.winnerTeam);

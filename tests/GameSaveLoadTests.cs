@@ -66,10 +66,12 @@ public class GameSaveLoadTests
 			MasterGUI gui = game.PlayersTurn();
 			int hp = game.OnForm(() => { Charakter orc = game.Form.getCampaign().ActiveMap.getAllCharakters().Single(c => c.Team == 1); orc.takeDamage(7); return orc.HP; });
 			game.Do(gui, gui.showMenu);
-			game.Click(game.Dialog<GameDialog>(), "btnSave");
+			GameDialog menu = game.Dialog<GameDialog>();
+			game.Click(menu, "btnSave");
 			Form frame = game.Dialog<Form>("SaveFrame");
 			frame.Invoke((MethodInvoker)(() => GameRun.Get<TextBox>(frame, "saveNameBox").Text = "running"));
 			game.Click(frame, "saveButton");
+			game.Until(() => File.Exists(Path.Combine(GameRun.Saves, "running.pos")) && !menu.Modal);
 			QuitMap(game, gui);
 
 			game.Load("running");
