@@ -8,7 +8,7 @@ using PoRoBaEditor;
 // answers the modal dialogs that they open.
 static class EditorFormAccess
 {
-	const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+	public const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
 
 	public static T Get<T>(object owner, string name)
 	{

@@ -193,6 +193,7 @@ public static class TinyCampaign
 		campaign.startCharakterLevels.Add(0);
 		campaign.startCharakterPromotions.Add(0);
 		campaign.singlePlayerTeam = 0;
+		campaign.startTalentPoints = 1;
 		campaign.skinName = name;
 		Skin(Path.Combine(dir, name + ".skn"), Font());
 		campaign.actionTypeNames = new string[] { "blunt", "sharp", "elemental", "magic" };
@@ -337,8 +338,12 @@ public class GamePlayTests
 			catch (Exception e) { failure = e; }
 		});
 		thread.SetApartmentState(ApartmentState.STA);
-		thread.Start();
-		Assert.True(thread.Join(120000), "the map did not end");
+		// the won map's own save goes again with the run
+		using (new GameRun())
+		{
+			thread.Start();
+			Assert.True(thread.Join(120000), "the map did not end");
+		}
 		Assert.Null(failure);
 		Assert.True(emptyClickChangedNothing);
 		Assert.Equal(0, report.winnerTeam);
