@@ -37,7 +37,8 @@ public class GameMenuTests
 	}
 
 	// the preparation menus as MenuNewGame links them lead to each other; a companion taken and a
-	// talent point spent there reach the team and the hero when MenuStartMap starts the map
+	// talent point spent there reach the team and the hero when MenuStartMap starts the map, and
+	// the spent point is gone from the campaign's rest
 	[Fact]
 	public void CompanionAndTalentChosenBeforeTheMapReachTheMap()
 	{
@@ -59,6 +60,7 @@ public class GameMenuTests
 			Charakter[] team = game.OnForm(() => game.Form.getCampaign().ActiveMap.getAllCharakters().Where(c => c.Team == 0).ToArray());
 			Assert.Contains(team, c => c.Name == "Mate");
 			Assert.Equal(power + 1, game.Form.getCampaign().SelectedHero.getTalentLevels(Hero.HeroTalent.power));
+			Assert.Equal(0, game.Form.getCampaign().RestTalentPoints);
 		}
 	}
 

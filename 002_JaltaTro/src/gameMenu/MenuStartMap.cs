@@ -285,8 +285,12 @@ namespace JaltaTro.gameMenu
             // Talent points are applied one upgrade at a time; four talent types are indexed 0 to
             // 3.
             for (int i = 0; i < 4; i++)
+            {
                 for (int j = 0; j < talents[i]; j++)
                     poroba.getCampaign().SelectedHero.upgradeTalent((Hero.HeroTalent)i);
+                // spent points leave the campaign's rest, so they are not offered again
+                poroba.getCampaign().RestTalentPoints -= talents[i];
+            }
 
             poroba.getCampaign().SelectedHero.setAction(actMenu.Action1, 0);
             poroba.getCampaign().SelectedHero.setAction(actMenu.Action2, 1);
