@@ -98,9 +98,19 @@ public class EditorHeroMapEventTests
 
 		Get<ListBox>(form, "heroItemVirtues").SelectedIndex = 0;
 		Click(form, "butHeroItemRemoveVirtue_Click");
+		// The picture, opened again in its dialog after another one was chosen, keeps its size.
+		Call(form, "showImage", Get<Label>(form, "heroItemImage"), new GAPIimageSaver(60, 40, "/tmp/none.png"));
+		Get<GAPIimageCreator>(form, "imageCreator").reset(new GAPIimageSaver(24, 24, "/tmp/none.png"));
+		Timer done = new Timer();
+		done.Tick += (s, e) => Get<Button>(Get<GAPIimageCreator>(form, "imageCreator"), "butDone").PerformClick();
+		done.Start();
+		Click(form, "heroItemImage_Click");
+		done.Dispose();
 		Click(form, "butHeroItemModify_Click");
 		Assert.Same(item, Assert.Single(form.library.heroItems));
 		Assert.Same(virtue, Assert.Single(item.virtues));
+		Assert.Equal(60, item.image.Width);
+		Assert.Equal(40, item.image.Height);
 
 		HeroAbilitySaver farEye = new HeroAbilitySaver();
 		farEye.name = "far eye";

@@ -128,6 +128,8 @@ namespace PoRoBaEditor
 
         public void reset(GAPIimageSaver source)
         {
+            this.imageWidth.Value = source.Width;
+            this.imageHeight.Value = source.Height;
             this.assignedPaths.Items.Clear();
             for (int i = 0; i < source.PicPaths.Length; i++)
             {
