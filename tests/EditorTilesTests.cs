@@ -1,4 +1,7 @@
 using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using PoRoBaEditor;
@@ -50,5 +53,37 @@ public class EditorTilesTests
 		answerer.Stop();
 		Assert.True(Get<NumericUpDown>(Get<GAPIimageCreator>(form, "imageCreator"), "imageWidth").Enabled);
 		form.Dispose();
+	}
+
+	// A split source wider than the image dialog's width box, set again, reopens the dialog with
+	// that picture listed, and "done" takes it once more at its own size.
+	[Fact]
+	public void SplitSourceWiderThanTheImageDialogIsSetAgain()
+	{
+		string wide = Path.Combine(Path.GetTempPath(), "split_wide.png");
+		new Bitmap(600, 300).Save(wide);
+		SplitImageCreator splitter = new SplitImageCreator();
+		GAPIimageCreator imageCreator = Get<GAPIimageCreator>(splitter, "imageCreator");
+		ListBox assignedPaths = Get<ListBox>(imageCreator, "assignedPaths");
+		List<int> listed = new List<int>();
+		Timer done = new Timer();
+		done.Tick += (s, e) =>
+		{
+			if (!imageCreator.Visible)
+				return;
+			listed.Add(assignedPaths.Items.Count);
+			if (assignedPaths.Items.Count == 0)
+				assignedPaths.Items.Add(wide);
+			Get<Button>(imageCreator, "butDone").PerformClick();
+		};
+		done.Start();
+		MethodInfo setImage = typeof(SplitImageCreator).GetMethod("butSetImage_Click", Private);
+		setImage.Invoke(splitter, new object[] { null, null });
+		setImage.Invoke(splitter, new object[] { null, null });
+		done.Dispose();
+		Assert.Equal(new[] { 0, 1 }, listed);
+		Assert.Equal(600, Get<GAPIimageSaver>(splitter, "originalImage").Width);
+		splitter.Dispose();
+		File.Delete(wide);
 	}
 }

@@ -128,8 +128,8 @@ namespace PoRoBaEditor
 
         public void reset(GAPIimageSaver source)
         {
-            this.imageWidth.Value = source.Width;
-            this.imageHeight.Value = source.Height;
+            this.imageWidth.Value = Math.Min(source.Width, this.imageWidth.Maximum);
+            this.imageHeight.Value = Math.Min(source.Height, this.imageHeight.Maximum);
             this.assignedPaths.Items.Clear();
             for (int i = 0; i < source.PicPaths.Length; i++)
             {
