@@ -1,12 +1,17 @@
 using System.Drawing;
 using System.IO;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using JaltaTro;
 using Xunit;
 
 public class ActionTests
 {
 	static readonly BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Static;
+
+	// as the game's start does, Constants comes before GAPIcolor, whose initialiser reads
+	// Constants; the other way round the team colours stay null for the rest of the test run
+	static ActionTests() { RuntimeHelpers.RunClassConstructor(typeof(Constants).TypeHandle); }
 
 	// writes the action with Saver and reads it back with Loader, as a saved game does
 	static Action SavedAndLoaded(Action action)

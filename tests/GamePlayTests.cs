@@ -258,10 +258,6 @@ public class GamePlayTests
 		{
 			try
 			{
-				// Constants' team colours are read from GAPIcolor, whose own initialiser reads
-				// Constants: when a test touched GAPIcolor first, they stayed null. The game itself
-				// touches Constants first; so do it again here, in that order.
-				typeof(Constants).TypeInitializer.Invoke(null, null);
 				Constants.SHOW_INTRO = false;
 				PoRoBa poroba = new PoRoBa();
 				Campaign campaign;
