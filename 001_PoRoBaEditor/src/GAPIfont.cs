@@ -135,9 +135,8 @@ namespace PoRoBaEditor{
 
 				
 			}
-			// Note that height is lastRow-firstRow, while glyph bitmaps below get
-			// lastRow-firstRow+1 rows.
-			this.height=(byte)(lastRow-firstRow);
+			// Height spans lastRow-firstRow+1 rows, matching the glyph bitmaps below.
+			this.height=(byte)(lastRow-firstRow+1);
 
 			// ***************
 
@@ -281,6 +280,7 @@ namespace PoRoBaEditor{
 				}
 			}catch{
 				Console.WriteLine(" DAMN DAMN DAMN DAMN exporting of font failed!!");
+				throw;
 			}
 		}
 
@@ -348,9 +348,7 @@ namespace PoRoBaEditor{
 
 					}else{
 
-						// Characters are used as direct indices into 256 glyphs, so a char above
-						// 255 throws.
-						if(this.glyphes[builder[i]]==null)
+						if(builder[i]>255||this.glyphes[builder[i]]==null)
 							currentWidth+=this.interCharSpace;
 						else
 							currentWidth+=this.glyphes[builder[i]].width+this.interCharSpace;
@@ -365,6 +363,10 @@ namespace PoRoBaEditor{
 							builder=new System.Text.StringBuilder();
 							break; // or edit textarea has an error :/
 						}
+
+						// a character that alone fills the line stays on it
+						if(i==0||builder[i-1]=='\n')
+							continue;
 					
 					
 						correct=false;
@@ -513,7 +515,7 @@ namespace PoRoBaEditor{
 
 				// here goes the drawing implementation, drawing the glyphe of the actual character
 				
-				if(this.glyphes[text[i]]==null){ // drop - no such glyphe
+				if(text[i]>255||this.glyphes[text[i]]==null){ // drop - no such glyphe
 					// Missing glyphs advance by the space width here, but measureString adds only
 					// interCharSpace, so measurement and drawing differ for these.
 					xPos+=this.spaceWidth; // and move!
@@ -577,7 +579,7 @@ namespace PoRoBaEditor{
 					currentWidth=0;
 					maxY+=this.height+this.interLineSpace;
 				}else{
-					if(this.glyphes[text[i]]==null)
+					if(text[i]>255||this.glyphes[text[i]]==null)
 						currentWidth+=this.interCharSpace;
 					else
 						currentWidth+=this.glyphes[text[i]].width+this.interCharSpace;
@@ -635,7 +637,7 @@ namespace PoRoBaEditor{
 				}else if (text[j]=='\n'){addThis=false;lastCount=j; break;}
 				else{
 
-					if(glyphes[text[j]]==null)
+					if(text[j]>255||glyphes[text[j]]==null)
 						currentWidth+=this.interCharSpace;
 					else
 						currentWidth+=this.glyphes[text[j]].width+this.interCharSpace;
