@@ -107,7 +107,7 @@ namespace PoRoBaEditor
 				if (this.ulY + this.yOffset > paintRectangle.Bottom)
 				{
 					//text now out of display_region, stop painting
-					return;
+					break;
 				}
 				// Every line but the last ends in a break. The next line starts at x 0, below both
 				// this line and any floating image. Example: font height 10, spacing 2, yOffset 0,
@@ -133,7 +133,7 @@ namespace PoRoBaEditor
 				if (this.ulY + this.yOffset > paintRectangle.Bottom)
 				{
 					//text now out of display_region, stop painting
-					return;
+					break;
 				}
 				// The final segment has no tag after it.
 				if (i < this.tags.Count)
@@ -141,6 +141,7 @@ namespace PoRoBaEditor
 					((Tag)this.tags[i]).executeTag(this);
 				}
 			}
+			this.g.Dispose();
 		}
 
 		/// <summary>
