@@ -183,6 +183,7 @@ namespace PoRoBaEditor
 				rich.drawRichText( buffer, 0, textOffset, new Rectangle( 0, 0, targetRectangle.Width, targetRectangle.Height ) );
 
 				g.DrawImage( buffer, targetRectangle.X, targetRectangle.Y );
+				buffer.Dispose();
 			}
 		}
 	}
