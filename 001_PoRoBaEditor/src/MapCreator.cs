@@ -1176,12 +1176,12 @@ namespace PoRoBaEditor
 		}
 
 		/// <summary>
-		/// Wraps a ring index. Any negative input maps to the last slot and any input at or past
+		/// Wraps a ring index. A negative input is counted back from the end and any input at or past
 		/// MAX_UNDOS maps to slot 0. Other values pass through unchanged.
 		/// </summary>
 		private int bound(int i){
 			int ret;
-			if(i<0){ret = Constants.MAX_UNDOS-1;}
+			if(i<0){ret = i + Constants.MAX_UNDOS;}
 			else if(i>=Constants.MAX_UNDOS){ret = 0;}
 			else{ret = i;}
 
@@ -1273,20 +1273,22 @@ namespace PoRoBaEditor
 			}
 			else if(rbSelectedTile.Checked){
 				// Random painting needs no selected image, but painting a chosen image does.
-				if(boundPixShower.getSelectedImage() == null){
+				if(boundPixShower.getSelectedImage() == null || tileTypesListBox.SelectedIndex < 0){
 					MessageBox.Show("please select an image first!");
 					return;
 				}				
 				CoordinateSaver[] coords = getSelectedTiles(x,y);
 				for(int i = 0;i < coords.Length;i++){
 					if(!coordinateIsValid(coords[i])) continue;
-					// Assumes a tile type is selected whenever an image is, since the image list
-					// is filled from the selected type.
 					dataSource.tiles[coords[i].x,coords[i].y].tileType = (TileTypeSaver)dataSource.library.tileTypes[tileTypesListBox.SelectedIndex];
 					dataSource.tiles[coords[i].x,coords[i].y].image = boundPixShower.getSelectedImage();
 				}				
 			}
 			else if(rbRandomTile.Checked){
+				if(tileTypesListBox.SelectedIndex < 0){
+					MessageBox.Show("please select a tileType first!");
+					return;
+				}
 				CoordinateSaver[] coords = getSelectedTiles(x,y);
 				for(int i = 0;i < coords.Length;i++){
 					if(!coordinateIsValid(coords[i])) continue;
@@ -1446,7 +1448,7 @@ namespace PoRoBaEditor
 		private void fillHelper(ArrayList alreadyFound,CoordinateSaver myCoord,GAPIimageSaver toReplace){			
 			if(myCoord.x < 0 || myCoord.x >= dataSource.tiles.GetLength(0) || myCoord.y < 0 || myCoord.y >= dataSource.tiles.GetLength(1)) return;
 			if(toReplace == null && dataSource.tiles[myCoord.x,myCoord.y].image != null) return;
-			if(dataSource.tiles[myCoord.x,myCoord.y].image != null && !dataSource.tiles[myCoord.x,myCoord.y].image.equals(toReplace)) return;
+			if(toReplace != null && (dataSource.tiles[myCoord.x,myCoord.y].image == null || !dataSource.tiles[myCoord.x,myCoord.y].image.equals(toReplace))) return;
 			// Linear scan for duplicates, so a region of n tiles costs on the order of n²
 			// comparisons.
 			for(int i = 0; i < alreadyFound.Count; i++){
