@@ -89,17 +89,24 @@ namespace PoRoBaEditor
 
 		private void butDone_Click(object sender, System.EventArgs e)
 		{
+			short placeX, placeY;
+			int surviveTime;
+			if(!Int16.TryParse(this.objectiveKillCharakX.Text, out placeX) || !Int16.TryParse(this.objectiveKillCharakY.Text, out placeY) || !int.TryParse(this.objectiveSurviveTime.Text, out surviveTime))
+			{
+				MessageBox.Show("Please enter valid whole numbers for the coordinates and the survive time.");
+				return;
+			}
 			result.description = this.objectiveBriefing.Text;
 			result.finishedMessage = this.objectiveFinishedMessage.Text;
 			result.team = this.forTeam;
 			result.sufficient = this.objectiveSufficient.Checked;
 			result.hidden = this.objectiveHidden.Checked;
-			// Int16.Parse and int.Parse throw an exception when the text is not a valid number.
-			result.moriturusPlace = new CoordinateSaver(Int16.Parse(this.objectiveKillCharakX.Text), Int16.Parse(this.objectiveKillCharakY.Text));
+			// The numeric text boxes were checked with TryParse above.
+			result.moriturusPlace = new CoordinateSaver(placeX, placeY);
 			// If no team is selected, SelectedIndex is -1, and casting it to byte gives 255.
 			result.morituriTeam = (byte)this.objectiveKillTeamSelector.SelectedIndex;
 			result.goalWayPoint = (byte)(this.wayPointToReach.Value-1);
-			result.surviveTime = int.Parse(this.objectiveSurviveTime.Text);
+			result.surviveTime = surviveTime;
 			if(this.rbObjectiveKillCharak.Checked) result.type=0;
 			else if(this.rbObjectiveKillTeam.Checked) result.type =1;
 			else if(this.rbObjectiveReachCoordinate.Checked) result.type=2;
