@@ -122,6 +122,7 @@ namespace PoRoBaEditor
 			for (int i = 0; i<nuPicPaths.Length;i++) {
 				picPaths.Add(nuPicPaths[i]);
 			}
+			this.scrollBar.Maximum = Math.Max(picPaths.Count/xTiles - yTiles + 1,0);
 			this.update();
 			this.OnPixChanged();
 		}
