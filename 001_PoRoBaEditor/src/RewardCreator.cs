@@ -371,7 +371,7 @@ namespace PoRoBaEditor
             // 
             this.restEnhancements.Location = new System.Drawing.Point(280, 160);
             this.restEnhancements.Maximum = new decimal(new int[] {
-            500,
+            255,
             0,
             0,
             0});
