@@ -704,8 +704,8 @@ namespace PoRoBaEditor
 				return;
 			}
 			
-			int width					=	int.Parse(resultWidth.Text);
-			int height					=	int.Parse(resultHeight.Text);
+			int width					=	(int) resultWidth.Value;
+			int height					=	(int) resultHeight.Value;
 			Rectangle rect				=	new Rectangle((resultPanel.Width  - width ) / 2,
 															(resultPanel.Height - height) / 2,
 															width,
@@ -717,8 +717,12 @@ namespace PoRoBaEditor
 			Bitmap temp					=	new Bitmap (resultPanel.Width, resultPanel.Height);
 			Graphics tempGraphics		=	Graphics.FromImage(temp);
 			
-			tempGraphics.FillRectangle(new SolidBrush(this.resultPanel.BackColor), 0, 0, this.resultPanel.Width, this.resultPanel.Height);
-			tempGraphics.DrawRectangle(new Pen(Brushes.Black), rect.X -1, rect.Y - 1, rect.Width + 2, rect.Height +2);
+			SolidBrush backBrush		=	new SolidBrush(this.resultPanel.BackColor);
+			Pen borderPen				=	new Pen(Brushes.Black);
+			tempGraphics.FillRectangle(backBrush, 0, 0, this.resultPanel.Width, this.resultPanel.Height);
+			tempGraphics.DrawRectangle(borderPen, rect.X -1, rect.Y - 1, rect.Width + 2, rect.Height +2);
+			backBrush.Dispose();
+			borderPen.Dispose();
 			
 			try
 			{
@@ -735,6 +739,7 @@ namespace PoRoBaEditor
 			tempGraphics				=	this.resultPanel.CreateGraphics();
 			tempGraphics.DrawImageUnscaled(temp, 0,0);
 			tempGraphics.Dispose();
+			temp.Dispose();
 		}
 		private void butAnimate_Click(object sender, System.EventArgs e)
 		{
@@ -878,6 +883,7 @@ namespace PoRoBaEditor
 		{
 			this.animating									=	false;
 			
+			this.richTextSaver.taggedText					=	this.textInput.Text;
 			this.textInput.Text								=	this.richTextSaver.getTextUntagged();
 			this.richTextSaver.taggedText					=	this.richTextSaver.getTextUntagged();
 			this.fontsListBox.Items.Clear();
