@@ -544,6 +544,8 @@ namespace PoRoBaEditor
 		{
 			// Integer division maps a pixel to its tile column and row; clicks beyond the tile
 			// grid are ignored.
+			if(takeIt == null)
+				return ;
 			int x = e.X / Constants.TILE_SIZE ;
 			int y = e.Y / Constants.TILE_SIZE ;
 			if(x >= (int)xTiles.Value)
