@@ -321,8 +321,10 @@ namespace PoRoBaEditor {
 				// If the edited image equals a listed one, that entry is removed instead of the
 				// slot being overwritten, so no two entries stay equal.
 				for (int i = 0; i < images.Count; i++) {
-					if (toAdd.equals((GAPIimageSaver)images[i])) {
+					if (i != coordinateToIndex(x, y) && toAdd.equals((GAPIimageSaver)images[i])) {
 						images.RemoveAt(i);
+						OnPixChanged();
+						repaint();
 						MessageBox.Show("this image was already listed!");
 						return; //we don't want empty-slots, so lets leave now
 					}
