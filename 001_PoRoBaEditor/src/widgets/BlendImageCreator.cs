@@ -713,7 +713,7 @@ namespace PoRoBaEditor.widgets
                 bool store = this.store();
                 if (!store)
                 {
-                    this.DialogResult = DialogResult.Cancel;
+                    this.DialogResult = DialogResult.None;
                     return;
                 }
             }
@@ -765,20 +765,36 @@ namespace PoRoBaEditor.widgets
 
         private void butSourceACycle_Click(object sender, EventArgs e)
         {
+            if (sourceA.Tag == null)
+                return;
             ((GAPIimageSaver)sourceA.Tag).update();
             sourceA.BackgroundImage = ((GAPIimageSaver)sourceA.Tag).getBitmap();
+            copyColors(((GAPIimageSaver)sourceA.Tag).getBitmap(), sourceAcolors);
         }
 
         private void butSourceBCycle_Click(object sender, EventArgs e)
         {
+            if (sourceB.Tag == null)
+                return;
             ((GAPIimageSaver)sourceB.Tag).update();
             sourceB.BackgroundImage = ((GAPIimageSaver)sourceB.Tag).getBitmap();
+            copyColors(((GAPIimageSaver)sourceB.Tag).getBitmap(), sourceBcolors);
+        }
+
+        private void copyColors(Bitmap bmp, Color[,] colors)
+        {
+            for (int y = 0; y < Constants.TILE_SIZE; y++)
+            {
+                for (int x = 0; x < Constants.TILE_SIZE; x++)
+                {
+                    colors[x, y] = bmp.GetPixel(x, y);
+                }
+            }
         }
 
         private void butSrcAMirrorV_Click(object sender, EventArgs e)
         {
             Bitmap bmp = new Bitmap(Constants.TILE_SIZE, Constants.TILE_SIZE);
-            Bitmap src = ((GAPIimageSaver)sourceA.Tag).getBitmap();
             // The source colours are cloned first because the loop reads mirrored positions that
             // it has already overwritten.
             Color[,] oldColors = (Color[,])sourceAcolors.Clone();
@@ -786,7 +802,7 @@ namespace PoRoBaEditor.widgets
             {
                 for (int x = 0; x < Constants.TILE_SIZE; x++)
                 {
-                    bmp.SetPixel(x, y, src.GetPixel(x, Constants.TILE_SIZE - y - 1));
+                    bmp.SetPixel(x, y, oldColors[x, Constants.TILE_SIZE - y - 1]);
                     sourceAcolors[x, y] = oldColors[x, Constants.TILE_SIZE - y - 1];
                 }
             }
@@ -797,13 +813,12 @@ namespace PoRoBaEditor.widgets
         private void butSrcAMirrorH_Click(object sender, EventArgs e)
         {
             Bitmap bmp = new Bitmap(Constants.TILE_SIZE, Constants.TILE_SIZE);
-            Bitmap src = ((GAPIimageSaver)sourceA.Tag).getBitmap();
             Color[,] oldColors = (Color[,])sourceAcolors.Clone();
             for (int y = 0; y < Constants.TILE_SIZE; y++)
             {
                 for (int x = 0; x < Constants.TILE_SIZE; x++)
                 {
-                    bmp.SetPixel(x, y, src.GetPixel(Constants.TILE_SIZE - x - 1, y));
+                    bmp.SetPixel(x, y, oldColors[Constants.TILE_SIZE - x - 1, y]);
                     sourceAcolors[x, y] = oldColors[Constants.TILE_SIZE - x - 1, y];
                 }
             }
@@ -814,13 +829,12 @@ namespace PoRoBaEditor.widgets
         private void butSrcBMirrorV_Click(object sender, EventArgs e)
         {
             Bitmap bmp = new Bitmap(Constants.TILE_SIZE, Constants.TILE_SIZE);
-            Bitmap src = ((GAPIimageSaver)sourceB.Tag).getBitmap();
             Color[,] oldColors = (Color[,])sourceBcolors.Clone();
             for (int y = 0; y < Constants.TILE_SIZE; y++)
             {
                 for (int x = 0; x < Constants.TILE_SIZE; x++)
                 {
-                    bmp.SetPixel(x, y, src.GetPixel(x, Constants.TILE_SIZE - y - 1));
+                    bmp.SetPixel(x, y, oldColors[x, Constants.TILE_SIZE - y - 1]);
                     sourceBcolors[x, y] = oldColors[x, Constants.TILE_SIZE - y - 1];
                 }
             }
@@ -831,13 +845,12 @@ namespace PoRoBaEditor.widgets
         private void butSrcBMirrorH_Click(object sender, EventArgs e)
         {
             Bitmap bmp = new Bitmap(Constants.TILE_SIZE, Constants.TILE_SIZE);
-            Bitmap src = ((GAPIimageSaver)sourceB.Tag).getBitmap();
             Color[,] oldColors = (Color[,])sourceBcolors.Clone();
             for (int y = 0; y < Constants.TILE_SIZE; y++)
             {
                 for (int x = 0; x < Constants.TILE_SIZE; x++)
                 {
-                    bmp.SetPixel(x, y, src.GetPixel(Constants.TILE_SIZE - x - 1, y));
+                    bmp.SetPixel(x, y, oldColors[Constants.TILE_SIZE - x - 1, y]);
                     sourceBcolors[x, y] = oldColors[Constants.TILE_SIZE - x - 1, y];
                 }
             }
