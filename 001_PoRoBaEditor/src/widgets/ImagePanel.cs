@@ -60,18 +60,18 @@ namespace PoRoBaEditor.widgets
 
 			// Caluculate how many images can be displayed in horizontal and vertical direction
 			int maxImPerRow	= this.Bounds.Height / yDist;					// Maximum number of images in vertical direction
+			if(maxImPerRow<=0)maxImPerRow=1;
 			// maxImPerRow is really the number of rows that fit in the height. maxImPerCol is the
 			// number of images needed per row. Example: height 200 and yDist 50 give 4 rows; 10
-			// images then give 10/4 = 2 per row.
-			int maxImPerCol	= gapiImages.Count / maxImPerRow;	// Maximum number of images in horizontal direction
+			// images then give 10/4 rounded up = 3 per row.
+			int maxImPerCol	= (gapiImages.Count + maxImPerRow - 1) / maxImPerRow;	// Maximum number of images in horizontal direction
 			if(maxImPerCol<=0)maxImPerCol=2;					// there will arrou an overflow if all images will be displayed in one row
 
 			// Place the images at their position
 			int yPos		= 0;	// current y-position
 			int imCounter	= 0;
 
-			// Only maxImPerRow * maxImPerCol slots are filled. Images beyond that are never added,
-			// so they are never shown or selectable.
+			// The maxImPerRow * maxImPerCol slots are enough to hold every image.
 			for(int y=0; y<maxImPerRow; y++)				// for all rows of images to display
 			{
 				int xPos= 0;								// Start in left corner of the display
@@ -138,6 +138,7 @@ namespace PoRoBaEditor.widgets
 			// Painting goes through CreateGraphics instead of e.Graphics. The whole buffer is
 			// copied at once to avoid flicker.
 			g.DrawImageUnscaled(this.buffer, 0,0);
+			g.Dispose();
 		}
 
 		/// <summary>
@@ -176,12 +177,12 @@ namespace PoRoBaEditor.widgets
 
 				// Check horizontal borders
 				if(xPos<0)xPos=0;
-				else if(xPos+((Rectangle)this.imageBorders[this.selectIndex]).Width>this.Bounds.Right)
-					xPos=this.Bounds.Right - ((Rectangle)this.imageBorders[this.selectIndex]).Width;
+				else if(xPos+((Rectangle)this.imageBorders[this.selectIndex]).Width>this.ClientSize.Width)
+					xPos=this.ClientSize.Width - ((Rectangle)this.imageBorders[this.selectIndex]).Width;
 				// Check vertical borders
 				if(yPos<0)yPos=0;
-				else if(yPos+((Rectangle)this.imageBorders[this.selectIndex]).Height>this.Bounds.Bottom)
-					yPos=this.Bounds.Bottom - ((Rectangle)this.imageBorders[this.selectIndex]).Height;
+				else if(yPos+((Rectangle)this.imageBorders[this.selectIndex]).Height>this.ClientSize.Height)
+					yPos=this.ClientSize.Height - ((Rectangle)this.imageBorders[this.selectIndex]).Height;
 
 				this.imageBorders[this.selectIndex] = new Rectangle(xPos,yPos,
 					((Rectangle)this.imageBorders[this.selectIndex]).Width,
