@@ -42,12 +42,12 @@ namespace JaltaTro
         }
 
         /// <summary>
-        /// Averages two RGB565 pixels: each is halved and 0x7bdf drops the bit each shift moves
+        /// Averages two RGB565 pixels: each is halved and 0x7bef drops the bit each shift moves
         /// into the next channel, so channels never carry into each other.
         /// </summary>
         private static ushort semiTransBlend(ushort sourceRGB, ushort targetRGB)
         {
-            return (ushort)((((sourceRGB>>1)&0x7bdf)+((targetRGB>>1)&0x7bdf)));
+            return (ushort)((((sourceRGB>>1)&0x7bef)+((targetRGB>>1)&0x7bef)));
         }
 
         /// <summary>
@@ -123,14 +123,20 @@ namespace JaltaTro
         /// </summary>
         private static ushort darken(ushort sourceRGB, ushort targetRGB)
         {
-            return (ushort)(((sourceRGB>>1)&0x7bdf));
+            return (ushort)(((sourceRGB>>1)&0x7bef));
         }
 
         private static ushort brighten(ushort sourceRGB, ushort targetRGB)
         {
-            // Doubles each channel and adds one to each, then masks off the bits shifted across
-            // channel borders.
-            return (ushort)(((sourceRGB<<1)+0x841)&0xF79F);
+            // Doubles each channel and adds one to each, clamping every channel at its
+            // maximum.
+            temp = ((sourceRGB&0xF800)<<1)+0x0800;
+            nuR = (ushort)(temp>0xF800 ? 0xF800 : temp);
+            temp = ((sourceRGB&0x07C0)<<1)+0x0040;
+            nuG = (ushort)(temp>0x07C0 ? 0x07C0 : temp);
+            temp = ((sourceRGB&0x001F)<<1)+0x0001;
+            nuB = (ushort)(temp>0x001F ? 0x001F : temp);
+            return (ushort)(nuR | nuG | nuB);
         }
 
         /// <summary>
@@ -148,7 +154,7 @@ namespace JaltaTro
 
         private static ushort semiTransNAND(ushort sourceRGB, ushort targetRGB)
         {
-            return (ushort)((sourceRGB&(ushort)-targetRGB));
+            return (ushort)~(sourceRGB&targetRGB);
         }
 
         private static ushort semiTransOR(ushort sourceRGB, ushort targetRGB)
@@ -158,7 +164,7 @@ namespace JaltaTro
 
         private static ushort semiTransNOR(ushort sourceRGB, ushort targetRGB)
         {
-            return (ushort)(sourceRGB|(ushort)-targetRGB);
+            return (ushort)~(sourceRGB|targetRGB);
         }
 
         private static ushort semiTransXOR(ushort sourceRGB, ushort targetRGB)
