@@ -214,7 +214,7 @@ namespace JaltaTro
 				seenCoords = Constants.reachTree.getSeenFields(map, position, (byte)cSeeRange);
 			else
 				seenCoords = Constants.reachTree.getSurroundingFields(map, position, (byte)cSeeRange, false);
-			map.setSeen(seenCoords, team);
+			map.setSeen(seenCoords, cTeam);
 		}
 
 		/// <summary>
