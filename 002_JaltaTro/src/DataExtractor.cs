@@ -91,14 +91,13 @@ namespace JaltaTro
         public static bool setNewByAssemblyRessource(String assemblyIdentifier)
         {
             // The same resource name, or the same path, counts as already loaded and is not read
-            // again, even if the last load failed part-way. A null identifier throws here, outside
+            // again once it has loaded successfully. A null identifier throws here, outside
             // the try block.
             if (assemblyIdentifier.Equals(dataFilePath))
             {
                 return true;
             }
-            // The identifier is recorded before loading, so after a failed load a retry with the
-            // same name returns true without reading anything.
+            // The identifier is recorded before loading and cleared again if the load fails.
             DataExtractor.dataFilePath = assemblyIdentifier;
             try
             {
@@ -113,6 +112,7 @@ namespace JaltaTro
             }
             catch 
             {
+                DataExtractor.dataFilePath = null;
                 return false;
             }
         }
@@ -143,6 +143,7 @@ namespace JaltaTro
             }
             catch
             {
+                DataExtractor.dataFilePath = null;
                 return false;
             }
         }
