@@ -421,9 +421,9 @@ namespace JaltaTro
         private static void pursuit()
         {
             Coordinate bestSpottingPosition = ganglyon.WarningPosition;
-            // WarningPosition is the starting target even when it is unset (-1,-1). A remembered
-            // attacker or target replaces it only if it is no farther away.
-            int maximumSpotDistance = charak.getPosition().distanceTo(ganglyon.WarningPosition);
+            // WarningPosition is the starting target; when it is unset (-1,-1) any remembered
+            // attacker or target replaces it. Otherwise one replaces it only if it is no farther away.
+            int maximumSpotDistance = ganglyon.WarningPosition.X != -1 ? charak.getPosition().distanceTo(ganglyon.WarningPosition) : int.MaxValue;
             if(ganglyon.LastAttacker != null && charak.getPosition().distanceTo(((Charakter)ganglyon.LastAttacker).getPosition()) <= maximumSpotDistance)
             {
                 bestSpottingPosition = ((Charakter)ganglyon.LastAttacker).getPosition();
@@ -896,9 +896,8 @@ namespace JaltaTro
                                 TemporaryEffect mark = action.getTempEffect();
                                 if(action.hasTemporaryEffect())
                                 {
-                                    // This uses the acting charak's own resistance, not the
-                                    // target's.
-                                    float factor = Constants.RESISTENCY_EFFECT_FACTORS[ (byte)charak.getResistency(action.getTempEffectType())];
+                                    // This uses the target's resistance.
+                                    float factor = Constants.RESISTENCY_EFFECT_FACTORS[ (byte)targetPos.getResistency(action.getTempEffectType())];
                                     if(factor > 0)	//resistency 'change rounds hp' = 'heals'
                                     {
                                         if(mark.ArmorChange != 0)
