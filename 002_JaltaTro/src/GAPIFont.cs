@@ -178,7 +178,7 @@ unsafe public void drawString(string text, ushort color, BlendFunction bf, ushor
 	    	tY+=(ushort)(height+interLineSpace);
 	    } else {
 		// ah, die Bitmap is ja in ushorts geschrieben, das hilft!
-		if (glyphes[text[i]] != null) {
+		if (text[i] <= 255 && glyphes[text[i]] != null) {
 		    for (byte j = 0; j < height; ++j) {
 			// Bordertest 
 			if (tY+j >= maxHeight) {
@@ -223,7 +223,7 @@ unsafe public void drawString(string text, ushort color, BlendFunction bf, int u
 	    } else if (text[i]=='\n') { //lineFeed
 	    	tX=0;
 	    	tY+=(ushort)(height+interLineSpace);
-	    } else if (glyphes[text[i]] == null) {
+	    } else if (text[i] > 255 || glyphes[text[i]] == null) {
 	    	tX+=spaceWidth;
 	    } else {
 
@@ -240,7 +240,7 @@ unsafe public void drawString(string text, ushort color, BlendFunction bf, int u
 			xEnd=Math.Min(paintArea.Right-(ulX+tX),glyphes[text[i]].width);
 			
 			for (int j = yOffset; j < yEnd; j++) {
-				ushort cWord = 0x8000;//binär 1000 0000 0000 0000
+				ushort cWord = (ushort)(0x8000 >> xOffset);//binär 1000 0000 0000 0000
 				for (int k = xOffset; k < xEnd; ++k) {
 					if ((glyphes[text[i]].bitmap[j]&cWord) != 0) {   // Logik, um was auf dem Screen zu zeichnen...
 					int puffer = ulX+tX+k + (ulY+tY+j)*240;
@@ -277,7 +277,7 @@ public Size measureString(string text)
 	    	xTemp=Math.Max(xTemp, x);
 	    	x=0;
 	    	yTemp+=height+interLineSpace;
-	    } else if (glyphes[text[i]] == null) {
+	    } else if (text[i] > 255 || glyphes[text[i]] == null) {
 	    	x+=interCharSpace;
 	    } else {
 		x+=glyphes[text[i]].width+interCharSpace;
@@ -356,7 +356,7 @@ public string restructText(string toRestruct, int maxWidth, bool keepLineFeeds)
 			{
 				x=0;
 			}
-			else if (glyphes[wip[j]]==null)
+			else if (wip[j] > 255 || glyphes[wip[j]]==null)
 			{
 				x+=interCharSpace;
 			}
@@ -374,6 +374,10 @@ public string restructText(string toRestruct, int maxWidth, bool keepLineFeeds)
 				{//maximale Länge ist zu klein damit irgendwelche Buchstaben draufpassen
 					wip=new StringBuilder();
 					break;
+				}
+				if (j == 0 || wip[j-1] == '\n')
+				{
+					continue;
 				}
 				allIsRead=false;
 				foundSpace=false;
@@ -489,7 +493,7 @@ public string getFullWordsInLine(string text, int maxWidth)
 			lastSpaceIndex=i;
 			break;
 		}
-		else if (glyphes[text[i]]==null)
+		else if (text[i] > 255 || glyphes[text[i]]==null)
 		{
 			x+=interCharSpace;
 		}
