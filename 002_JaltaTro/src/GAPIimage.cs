@@ -324,7 +324,8 @@ namespace JaltaTro
 		}
 		
 		/// <summary>
-		/// Row x of the result is column x of the source read bottom to top. Width and height swap.
+		/// Clockwise: row x of the result is column x of the source read bottom to top. Otherwise
+		/// row x is column width-1-x read top to bottom. Width and height swap.
 		/// </summary>
 		public GAPIimage getRotatedBy90(bool clockWise) {
 			ushort[] oldImg = this.imageData[this.currentIndex];
@@ -332,11 +333,11 @@ namespace JaltaTro
 			int index = 0;
 			int indexInOld;
 			for(int x = 0; x < this.width; ++x) {
-				indexInOld = (this.height - 1) * this.width + x;
+				indexInOld = clockWise ? (this.height - 1) * this.width + x : this.width - 1 - x;
 				for(int y = 0; y < this.height; ++y) {
 					newImg[index] = oldImg[indexInOld];
 					++index;
-					indexInOld -= this.width;
+					indexInOld += clockWise ? -this.width : this.width;
 				}
 			}
 			return new GAPIimage(this.height, this.width, newImg);
