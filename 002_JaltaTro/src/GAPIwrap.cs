@@ -152,7 +152,7 @@ namespace JaltaTro
 		    int j_end2 = Math.Min(clipRectangle.Right - ulX, maskWidth);
 		    
 		    // the starting address of the writing-pointer
-		    UInt16* currpos = offBuffer + ulX + Math.Max(0, ulY) * 240;
+		    UInt16* currpos = offBuffer + ulX + Math.Max(clipRectangle.Top, ulY) * 240;
 		    // the starting reading address is the number of pixels, cut off from the beginning of the origianl image
 		    int readpos = (j_end) * maskWidth;
 
@@ -574,14 +574,14 @@ namespace JaltaTro
 		    int i;
 		    UInt16* topPos, bottomPos;
 		    int temp;
-		    // When the left edge is clipped, the horizontal run starts at column 0 and loses the
-		    // part outside, width + ulX pixels.
+		    // When the left edge is clipped, the horizontal run starts at the clip's left column
+		    // and loses the part outside, keeping width + ulX - clipRectangle.Left pixels.
 		    if (ulX < clipRectangle.Left) {
-			    topPos = offBuffer + ulY * 240;
-			    temp = width + ulX;
+			    topPos = offBuffer + clipRectangle.Left + ulY * 240;
+			    temp = width + ulX - clipRectangle.Left;
 		    }	else {
 			    topPos = offBuffer + ulX + ulY * 240;
-			    temp = Math.Min(width, clipRectangle.Width - ulX);
+			    temp = Math.Min(width, clipRectangle.Right - ulX);
 		    }
 		    bottomPos = topPos + (height - 1) * 240;
     		
@@ -600,14 +600,14 @@ namespace JaltaTro
 			    }
 		    }
 
-		    // If the top is clipped, the vertical edges start at row 0 and get shorter by the rows
-		    // that are cut off.
+		    // If the top is clipped, the vertical edges start at the clip's top row and get
+		    // shorter by the rows that are cut off.
 		    if (ulY < clipRectangle.Top) {
-			    topPos = offBuffer + ulX;
-			    temp = height + ulY;
+			    topPos = offBuffer + ulX + clipRectangle.Top * 240;
+			    temp = height + ulY - clipRectangle.Top;
 		    } else {
 			    topPos = offBuffer + ulX + ulY * 240;
-			    temp = Math.Min(height, clipRectangle.Height - ulY);
+			    temp = Math.Min(height, clipRectangle.Bottom - ulY);
 		    }
 		    bottomPos = ((UInt16*)(topPos + width)) - 1;
 		    if (ulX >= clipRectangle.Left) {
@@ -856,10 +856,13 @@ namespace JaltaTro
 		    } else if (ulY + height >= 240) {
 			    height = (Int16)(240 - ulY);
 		    }
+		    if (width <= 0 || height <= 0) {
+			    return;
+		    }
 
 		    UInt16* startOfRow = offBuffer + ulX + ulY * 240;
 		    // This is the offset from the tile's top row to its bottom row.
-		    int yOffset = (Constants.TILE_PIXELS_H - 1) * 240;
+		    int yOffset = (height - 1) * 240;
 		    for (i = 0; i < width; ++i) {
 			    currpos = startOfRow + i;
 			    *currpos = (UInt16)(Constants.COLOR_EdgeUnseenTransAdd&*(currpos) >> 2);
@@ -902,7 +905,7 @@ namespace JaltaTro
 		    j_end2 = Math.Min(240 - ulX, glowWidth);
     		
     		
-		    currpos = offBuffer + (ulX+ulY*240);
+		    currpos = offBuffer + (ulX+(ulY+j_end)*240);
 
 		    int readpos = (j_end) * glowWidth;
 		    UInt16 nextPixelValue;
