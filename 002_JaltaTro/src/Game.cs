@@ -410,7 +410,7 @@ namespace JaltaTro
         #region method called removeDeads()
         /// <summary>
         /// Removes both living charakters at 0 HP or less and non-living ones with HP left; the
-        /// current charakter's sight is then recomputed, so it must be set.
+        /// current charakter's sight is then recomputed, if one is set.
         /// </summary>
         private void removeDeads()
         {
@@ -431,7 +431,7 @@ namespace JaltaTro
             }
 
             //update the seen areas
-            currentCharakter.recomputeSeenArea(map);
+            if (currentCharakter != null) currentCharakter.recomputeSeenArea(map);
         }
         #endregion
 
