@@ -180,6 +180,7 @@ namespace JaltaTro
 						{
 							chara.setRelativeLevel( ( short ) ( chara.getRelativeLevel() + Constants.DIFFICULTY_ENEMY_LEVEL_DELTAS[ ( int ) Constants.DIFFICULTY_LEVEL ] ) );
 						}
+						chara.adjustToRelativeLevel();
 						chara.place( this, coord );
 						this.tiles[ coord.X, coord.Y ].charakter = chara;
 
