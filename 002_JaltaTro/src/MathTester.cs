@@ -137,14 +137,17 @@ namespace JaltaTro
 		}
 		
 		/// <summary>
-		/// Parses both boxes with float.Parse, so text that is not a number throws FormatException.
+		/// Parses both boxes with float.TryParse; text that is not a number is reported in the result box.
 		/// The converted FPint values are shown next to the inputs so rounding can be seen apart
 		/// from the operation's own error.
 		/// </summary>
 		private void computeButton_Click(object sender, EventArgs e)
 		{
-			float fs = float.Parse(this.operandA.Text);
-			float ff = float.Parse(this.operandB.Text);
+			float fs, ff;
+			if(!float.TryParse(this.operandA.Text, out fs) || !float.TryParse(this.operandB.Text, out ff)) {
+				this.resultBox.Text = "invalid input";
+				return;
+			}
 			FPint a = (FPint)fs;
 			FPint b = (FPint)ff;
 			this.aConverted.Text = a.ToString();
