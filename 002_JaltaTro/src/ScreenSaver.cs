@@ -82,8 +82,12 @@ namespace JaltaTro
 				}
 				GAPIwrap.drawingDone();
 			}
-			// Reached once living goes false; Close is then called from the drawing thread, not
-			// the UI thread.
+			// Reached once living goes false; Close is then passed to the UI thread through Invoke.
+			this.Invoke(new EventHandler(this.closeOnUiThread));
+		}
+
+		private void closeOnUiThread(object sender, System.EventArgs e)
+		{
 			this.Close();
 		}
 
