@@ -355,8 +355,8 @@ namespace JaltaTro.gameMenu {
 			// activeTypeBox is null until a slot box is clicked; the buttons start disabled and
 			// are only enabled by updateVirtues, which runs after a slot is selected.
 			HeroItem selItem = (HeroItem)activeTypeBox.Tag;
-			HeroItemVirtue selVirtue = selItem.Virtues[selectedIndex + scrollBar.CurrentValue];
 			if (selectedIndex + scrollBar.CurrentValue >= selItem.Virtues.Length) return;
+			HeroItemVirtue selVirtue = selItem.Virtues[selectedIndex + scrollBar.CurrentValue];
 
 			selVirtue.enhance();
 			itemVirtues[selectedIndex].setText(selVirtue.ToString());
@@ -396,14 +396,13 @@ namespace JaltaTro.gameMenu {
 
 		/// <summary>
 		/// Redraws the four virtue rows for the active item, offset by the scroll bar; rows past
-		/// the end are blanked and their buttons disabled. Does nothing while the active box holds
-		/// no item.
+		/// the end are blanked and their buttons disabled. While the active box holds no item, all
+		/// rows are blanked and their buttons disabled.
 		/// </summary>
 		private void updateVirtues() {
 			HeroItem selItem = (HeroItem)activeTypeBox.Tag;
-			if (selItem == null) return;
 			for (int i = 0; i < 4; i ++) {
-				if (i + scrollBar.CurrentValue >= selItem.Virtues.Length) {
+				if (selItem == null || i + scrollBar.CurrentValue >= selItem.Virtues.Length) {
 					itemVirtues[i].setText("");
 					virtuePromote[i].Enabled = false;
 				} else {
