@@ -178,6 +178,8 @@ namespace JaltaTro.gameMenu
             for (int i = 0; i < gameFiles.Length; i++)
             {
                 dataInput = new BinaryReader(File.OpenRead(gameFiles[i]));
+                try
+                {
                 // && short-circuits, so the version byte is read only after the header string
                 // matches. Files with another header or version are closed and skipped.
                 if (dataInput.ReadString().Equals("PoRoBa-SaveGame") && dataInput.ReadByte() == Constants.VERSION_NUMBER)
@@ -207,6 +209,14 @@ namespace JaltaTro.gameMenu
                 else
                 {
                     dataInput.Close();
+                }
+                }
+                catch (IOException)
+                {
+                    if (dataInput != null)
+                    {
+                        dataInput.Close();
+                    }
                 }
             }
             if (poroba.getCampaign() != null)
