@@ -109,6 +109,8 @@ namespace JaltaTro.gameMenu
             for (int i = 0; i < potentialSaves.Length; i++)
             {
                 saveReader = new System.IO.BinaryReader(System.IO.File.OpenRead(potentialSaves[i]));
+                try
+                {
                 // The header string is read before the version byte, and && skips the byte when
                 // the string does not match. The teaser is then read from the same reader, right
                 // after this header.
@@ -125,6 +127,11 @@ namespace JaltaTro.gameMenu
                 }
                 else
                     saveReader.Close();
+                }
+                catch (System.IO.IOException)
+                {
+                    saveReader.Close();
+                }
             }
             return gameToContinue != null;
         }
