@@ -83,8 +83,8 @@ namespace JaltaTro.gameMenu
                 //gui shows at most 14 companions
                 for (int i = 0; i < System.Math.Min(companionBoxes.Length, 14); i++)
                 {
-                    // Rows wrap once x passes 195 on the 240-wide panel: six 30-wide boxes from 15
-                    // to 165 per row.
+                    // Rows wrap once x passes 195 on the 240-wide panel: seven 30-wide boxes from 15
+                    // to 195 per row.
                     if(x > 195)
                     {
                         x = 15;
@@ -96,6 +96,7 @@ namespace JaltaTro.gameMenu
                     companionBoxes[i].Tag = charMenu.SelectedCharakters[i];
                     companionBoxes[i].Image = charMenu.SelectedCharakters[i].getDetailPic().FirstImage;
                     companionBoxes[i].Click += new EventHandler(MenuStartMap_Click);
+                    x += 30;
                 }
             }
 
