@@ -269,9 +269,9 @@ namespace JaltaTro.gapiControls
 			downX = e.X;
 			downY = e.Y;
 			// Maps the touch point to a key index, for example (45, 30) with 24 x 20 keys gives
-			// row 1, column 1, index 11. The result is not clamped, so MouseUp relies on the press
-			// landing inside the grid.
-			downIndex = (downY / FIELD_HEIGHT) * 10 + downX / FIELD_WIDTH;
+			// row 1, column 1, index 11. The row is clamped to the last key row, so a press on the
+			// bottom grid line counts as that row.
+			downIndex = Math.Min(downY / FIELD_HEIGHT, 3) * 10 + downX / FIELD_WIDTH;
 			paintMe();
 			display();
 		}
