@@ -75,7 +75,7 @@ namespace JaltaTro.gapiControls {
                 }
                 return erg;
             }
-            set { items.Clear(); items.AddRange(value); }
+            set { items.Clear(); items.AddRange(value); clampToItems(); }
         }
         public object[] Tags
         {
@@ -162,7 +162,13 @@ namespace JaltaTro.gapiControls {
         public void addTag(object nuTag) { tags.Add(nuTag); }
         public void addTags(ICollection nuTags) { tags.AddRange(nuTags); }
 
-        public void removeItem(object item) { items.Remove(item); }
+        public void removeItem(object item) { items.Remove(item); clampToItems(); }
+
+        private void clampToItems() {
+            if (selectedIndex >= items.Count) { selectedIndex = items.Count - 1; }
+            int minOffset = Math.Min(0, textRectangle.Height - items.Count * gFont.getHeight());
+            if (scrollOffset < minOffset) { scrollOffset = minOffset; }
+        }
         
         public int getIndex() { return selectedIndex; }
         public void setSelectedIndex(int nuIndex) {
