@@ -157,13 +157,13 @@ namespace JaltaTro.gapiControls
                     if (this.directScroll)
                     {
                         // The slider's top moves from Y+25 down to Y+25+(Height-50-slider height),
-                        // in proportion to currentValue/(max-min). Example: Height 150, a 20 px
+                        // in proportion to (currentValue-min)/(max-min). Example: Height 150, a 20 px
                         // slider and value 50 of 0..100 put it 40 px below the top of the track.
-                        GAPIwrap.drawPic(sliderPicPressed, (ushort)this.absoluteBounds.X, (ushort)(this.absoluteBounds.Y + 25 + (ushort)((float)this.currentValue/(float)(this.maxValue-this.minValue)*(this.absoluteBounds.Height - 50 - this.sliderPic.Height))), true);
+                        GAPIwrap.drawPic(sliderPicPressed, (ushort)this.absoluteBounds.X, (ushort)(this.absoluteBounds.Y + 25 + (ushort)((float)(this.currentValue - this.minValue)/(float)(this.maxValue-this.minValue)*(this.absoluteBounds.Height - 50 - this.sliderPic.Height))), true);
                     }
                     else
                     {
-                        GAPIwrap.drawPic(sliderPic, (ushort)this.absoluteBounds.X, (ushort)(this.absoluteBounds.Y + 25 + (ushort)((float)this.currentValue / (float)(this.maxValue - this.minValue) * (this.absoluteBounds.Height - 50 - this.sliderPic.Height))), true);
+                        GAPIwrap.drawPic(sliderPic, (ushort)this.absoluteBounds.X, (ushort)(this.absoluteBounds.Y + 25 + (ushort)((float)(this.currentValue - this.minValue) / (float)(this.maxValue - this.minValue) * (this.absoluteBounds.Height - 50 - this.sliderPic.Height))), true);
                     }
                 }
             }
@@ -312,9 +312,9 @@ namespace JaltaTro.gapiControls
                 int tempY = e.Y - 25 - 4;
                 // The usable track is Height - 50 (both buttons) - 8 (line inset) - 5, so e.Y at
                 // the top of the track maps to 0. Example: Height 113 gives a 50 px track, and a
-                // press 25 px into it with range 0..100 gives 50. The result is not offset by
-                // minValue, so the clamp below does the real bounding.
-                int tempVal = (int)((float)tempY / (float)(this.absoluteBounds.Height - 50 - 8 - 5)*(this.maxValue-this.minValue));
+                // press 25 px into it with range 0..100 gives 50. The result is offset by
+                // minValue, and the clamp below bounds presses outside the track.
+                int tempVal = (int)((float)tempY / (float)(this.absoluteBounds.Height - 50 - 8 - 5)*(this.maxValue-this.minValue)) + this.minValue;
 
                 if (tempVal < this.minValue) { tempVal = this.minValue; }
                 else if (tempVal > this.maxValue) { tempVal = this.maxValue; }
@@ -351,7 +351,7 @@ namespace JaltaTro.gapiControls
                 int tempY = e.Y - 25 - 4;
                 // Same mapping as in MouseDown. Dragging past either end of the track clamps to
                 // the range limits.
-                int tempVal = (int)((float)tempY / (float)(this.absoluteBounds.Height - 50 - 8 - 5) * (this.maxValue - this.minValue));
+                int tempVal = (int)((float)tempY / (float)(this.absoluteBounds.Height - 50 - 8 - 5) * (this.maxValue - this.minValue)) + this.minValue;
 
                 if (tempVal < this.minValue) { tempVal = this.minValue; }
                 else if (tempVal > this.maxValue) { tempVal = this.maxValue; }
