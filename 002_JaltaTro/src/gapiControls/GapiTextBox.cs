@@ -374,7 +374,7 @@ namespace JaltaTro.gapiControls
 
             this.buildUpText();
             // updateText scrolls to the bottom, so the newest lines are the ones in view.
-            if (scrollBar.MaxValue > 0)
+            if (this.hasScrollBar && scrollBar.MaxValue > 0)
             {
                 // scrollBar is never null here, because both constructors create it.
                 this.textPosY = this.absoluteBounds.Top - scrollBar.MaxValue;
