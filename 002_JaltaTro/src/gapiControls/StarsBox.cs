@@ -79,14 +79,18 @@ namespace JaltaTro.gapiControls
                 }
                 else if (this.addableStars > 0)
                 {
-                    this.increase();
-                    this.OnStarAdded();
+                    if (this.increase())
+                    {
+                        this.OnStarAdded();
+                    }
                 }
             }
             else if (this.addableStars > 0 )
             {
-                this.increase();
-                this.OnStarAdded();
+                if (this.increase())
+                {
+                    this.OnStarAdded();
+                }
             }
         }
 
