@@ -60,6 +60,12 @@ namespace JaltaTro.gapiControls
 			this.Bounds = new Rectangle(15,60,210,200);
 			this.Location = new Point(15,60);
 
+			// The caption is shown above the input box.
+			Label captionLabel = new Label();
+			captionLabel.Text = caption;
+			captionLabel.Bounds = new Rectangle(5,0,200,20);
+			captionLabel.Parent = this;
+
 			inputBox = new TextBox();
 			inputBox.Bounds = new Rectangle(5,20,200,79);
 			inputBox.Parent = this;
