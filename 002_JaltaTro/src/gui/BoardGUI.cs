@@ -417,8 +417,8 @@ namespace JaltaTro.gui
 		/// <param name="reporter"></param>
 		public void showStartRound(StartRoundReporter reporter)
 		{
-			// Visibility is checked against the round starter's own team, not the active team.
-			if (map.getSeen(reporter.roundStarter.getPosition(), reporter.roundStarter.Team) == false)
+			// Visibility is checked against the active team, not the round starter's own team.
+			if (map.getSeen(reporter.roundStarter.getPosition(), MasterGUI.ActiveTeam) == false)
 				// das interessiert den MasterGUI wohl nicht
 				return;
 
@@ -881,8 +881,6 @@ namespace JaltaTro.gui
 			
 			// render map
 			int myY = storedUL.Y;
-			if (myY>=15)
-				myY=0;
 			scanY = -storedOffset.Y;
 			for(int row = 0; row<Constants.DISPLAYED_TILES_H; row++, scanY+=Constants.TILE_PIXELS_V, myY+=1) 
 			{
@@ -1316,7 +1314,7 @@ namespace JaltaTro.gui
 					mouseDownPixel = new Coordinate(e.X, e.Y);
 					prevMouseDown = mouseDownPixel.clone();
 					//prüfe ob mit dem mauscursor über dem aktiven charakter geklickt wird
-					if (pixel2Tile(e.X, e.Y).equals(activeChar.getPosition())) 
+					if (activeChar != null && pixel2Tile(e.X, e.Y).equals(activeChar.getPosition())) 
 						dragType = DragType.CharDirectInit;
 				}
 			}// ende in normalmodus
@@ -1500,7 +1498,7 @@ namespace JaltaTro.gui
 					if (newBar != activatedNextBar) 
 					{
 						activatedNextBar = (sbyte)newBar;
-						if (newBar < 0 || newBar >= nextChars.Length) 
+						if (nextChars == null || newBar < 0 || newBar >= nextChars.Length) 
 						{
 							activatedNextBar = -1;
 							return;
