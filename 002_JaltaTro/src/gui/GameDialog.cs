@@ -251,6 +251,7 @@ namespace JaltaTro.gui {
                 this.scrollBar = new VScrollBar();
                 this.scrollBar.Bounds = new Rectangle(159, 1, 20, 105);
                 this.scrollBar.Minimum = 0;
+                this.scrollBar.LargeChange = 1;
                 // The maximum is chosen so the last scroll position shows the final five entries.
                 // Example: 12 entries give a Maximum of 7, so rows 7 to 11 are visible. With five
                 // or fewer entries it stays at 0.
@@ -314,6 +315,7 @@ namespace JaltaTro.gui {
             }	
 
         private void scrollBar_Scrolled(object sender, ScrollEventArgs e) {
+            this.scrollBar.Value = e.NewValue;
             for (int i = 0; i < 5; i++) {
                 // When the window is at the end of the list, rows past the end keep their previous
                 // text and Tag instead of being cleared.
@@ -491,25 +493,29 @@ namespace JaltaTro.gui {
             }
             // Only files whose header string and version byte match are listed, and only those
             // whose teaser campaign matches the campaign being saved. A file with a bad header is
-            // skipped. A header that cannot be read at all throws an exception out of the
-            // constructor.
+            // skipped, and so is a file whose header or teaser cannot be read.
             string[] files = Directory.GetFiles(dir, "*.pos");
             Stream str;
             BinaryReader br;
             for (int i = 0; i < files.Length; i++) {
                 str = File.OpenRead(files[i]);
                 br = new BinaryReader(str);
+                SaveTeaser st;
+                try {
+                    if (!br.ReadString().Equals("PoRoBa-SaveGame") ||
+                            br.ReadByte() != Constants.VERSION_NUMBER) {
+                        // The reader must be closed before continuing, or the file handle stays open.
+                        br.Close();
+                        continue;
+                    }
 
-                if (!br.ReadString().Equals("PoRoBa-SaveGame") ||
-                        br.ReadByte() != Constants.VERSION_NUMBER) {
-                    // The reader must be closed before continuing, or the file handle stays open.
-                    br.Close();
+                    st = Loader.loadSaveGameTeaser(br);
+                } catch (Exception) {
                     continue;
+                } finally {
+                    br.Close();
                 }
-
-                SaveTeaser st = Loader.loadSaveGameTeaser(br);
                 st.fileName = Path.GetFileNameWithoutExtension(files[i]);
-                br.Close();
 
                 if (!st.campaignFileName.Equals(Saver.CampaignToSave.FileName)) {
                     continue;
