@@ -209,6 +209,13 @@ namespace JaltaTro.gui
 				btnAct2.setText("");
 				btnAct2.Enabled = false;
 				btnAct2.OverlayImage = null;
+
+				//no hero is active, so de-activate the hero button
+				if( btnInfoHero.Enabled )
+				{
+					btnInfoHero.Enabled = false;
+					btnInfoHero.paintToScreen();
+				}
 			}
 			btnAct1.paintToScreen();
 			btnAct2.paintToScreen();
@@ -244,6 +251,8 @@ namespace JaltaTro.gui
 			// leaked about it.
 			if( !map.getVisited( toShow, playerTeam) )
 			{//unseen area: blank tile info; tileBox is active
+				btnMapEvent.Enabled = false;
+				btnMapEvent.paintToScreen();
 				tileBox.setInfo( new Coordinate(-1,-1));
 				charBox.setInfo( new Coordinate(-1,-1));
 				if( !btnInfoTile.Checked ) //disable char; enable tiles)
@@ -331,8 +340,8 @@ namespace JaltaTro.gui
 
 			// Both the character's presence and the button state are tested, so the tab is only
 			// switched when the two disagree. Otherwise an open character tab is just repainted.
-			if( map.getCharakterAt( selectedCoordinate ) == null && btnInfoChar.Enabled )
-			{//no char - disable; charTab is current	
+			if( ( map.getCharakterAt( selectedCoordinate ) == null || !map.getSeen( selectedCoordinate, playerTeam ) ) && btnInfoChar.Enabled )
+			{//no seen char - disable; charTab is current	
 				btnInfoChar.Enabled = false;
 				if( !btnInfoChar.Checked ) btnInfoChar.paintToScreen();
 				btnInfoChar.Checked = false;
@@ -341,7 +350,7 @@ namespace JaltaTro.gui
 					makeActiveBox( tileBox );
 				}
 			}
-			else if( map.getCharakterAt( selectedCoordinate ) != null && !btnInfoChar.Enabled )
+			else if( map.getSeen( selectedCoordinate, playerTeam ) && map.getCharakterAt( selectedCoordinate ) != null && !btnInfoChar.Enabled )
 			{
 				btnInfoTile.Checked = false;
 				btnInfoChar.Enabled = true;
