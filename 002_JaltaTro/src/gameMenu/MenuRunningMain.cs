@@ -126,6 +126,8 @@ namespace JaltaTro.gameMenu
 			foreach(string file in saveNames)
 			{			
 				reader = new BinaryReader(File.OpenRead(file));
+				try
+				{
 				// The header string is checked before the version byte, and both must match before
 				// the teaser is read.
 				if(reader.ReadString().Equals("PoRoBa-SaveGame") 
@@ -136,6 +138,14 @@ namespace JaltaTro.gameMenu
 					// Returns as soon as one usable save is found; later files are not opened.
 					if(File.Exists(Loader.getCampaignsDirectory() + teaser.campaignFileName + ".cam"))
 						return true;
+				}
+				}
+				catch(IOException)
+				{
+				}
+				finally
+				{
+					reader.Close();
 				}
 			}
 			return false;
