@@ -187,6 +187,8 @@ namespace JaltaTro.gameMenu
 			{
 				file = File.OpenRead(fileNames[i]);
 				reader = new BinaryReader(file);
+				try
+				{
 				// Only files with the expected header string and the current version byte are read
 				// further; other files are closed and skipped.
 				if(reader.ReadString().Equals("PoRoBa-SaveGame") && reader.ReadByte()==Constants.VERSION_NUMBER)
@@ -203,6 +205,11 @@ namespace JaltaTro.gameMenu
 					}
 				}
 				else
+				{
+					reader.Close();
+				}
+				}
+				catch(IOException)
 				{
 					reader.Close();
 				}
