@@ -1299,6 +1299,7 @@ namespace JaltaTro
 			{
 				companions[i] = loadCharakter(reader);
 				companions[i].setRelativeLevel(reader.ReadSByte());
+				companions[i].adjustToRelativeLevel();
 				companions[i].RestPromotions = reader.ReadByte();
 			}
 			Action[] actions = new Action[reader.ReadByte()];
