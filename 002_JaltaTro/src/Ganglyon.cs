@@ -193,7 +193,7 @@ namespace JaltaTro
             wayPoints = new byte[0];
         }
         /// <summary>
-        /// This constructor leaves pivotPosition null, so clone throws until setOrders has been
+        /// This constructor leaves pivotPosition at its default (0,0) until setOrders has been
         /// called.
         /// </summary>
         public Ganglyon(bool warnable, bool warns, byte fleeBorder, byte maxActionRange,
