@@ -20,7 +20,7 @@ public class EditorSkinTests
 		using (Graphics g = Graphics.FromImage(red))
 			g.Clear(Color.Red);
 		red.Save(picture);
-		string font = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "002_JaltaTro", "ressources", "miniFnt6.pft"));
+		string font = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "JaltaTro", "ressources", "miniFnt6.pft"));
 		string skin = Path.Combine(dir, "tested.skn");
 		File.Delete(skin);
 
