@@ -98,6 +98,25 @@ public class ActionTests
 		Assert.Equal(100, far.HP);
 	}
 
+	// A timed spawn event fires while every field around it is taken: nobody is spawned and the
+	// charakters on the map stay where they are.
+	[Fact]
+	public void SpawnEventOnAFullMapPlacesNobody()
+	{
+		Action attack = NewAction("slash", true, false);
+		Map map = NewMap();
+		for (int x = 0; x < 5; x++)
+			for (int y = 0; y < 5; y++)
+				Place(map, attack, 0, x, y);
+		Charakter[] before = map.getAllCharakters();
+		Charakter orc = Place(NewMap(), attack, 1, 0, 0);
+		MapEvent spawn = new MapEvent(new Coordinate(2, 2), "spawn", null, false, 0, 100, 0, false, orc, 10, 1, 0);
+
+		spawn.update(new Game(map, new bool[4]), map, 1);
+
+		Assert.Equal(before, map.getAllCharakters());
+	}
+
 	// The hit-zone picture of the editor's largest reach, 5 fields, shows the target field in the
 	// middle and the hit field above it.
 	[Fact]

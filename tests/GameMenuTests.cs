@@ -1,5 +1,7 @@
+using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using JaltaTro;
 using JaltaTro.gameMenu;
 using JaltaTro.gapiControls;
@@ -130,5 +132,23 @@ public class GameMenuTests
 			Assert.IsType<MenuHeroSelect>(GameRun.Get<BackgroundPanel>(briefing, "nextMenu"));
 			Constants.DIFFICULTY_LEVEL = 1;
 		}
+	}
+
+	// the game's font wraps a word of W's one W per line when a line is just one W wide, and
+	// measures, wraps and draws a char beyond its 256 glyphs (the euro sign) as a gap
+	[Fact]
+	public unsafe void GameFontWrapsAtOneLettersWidthAndTakesCharsBeyondItsGlyphs()
+	{
+		GAPIFont font = new GAPIFont(typeof(PoRoBa).Assembly.GetManifestResourceStream("JaltaTro.ressources.defaultFont9.pft"));
+		int oneW = font.measureString("W").Width;
+		Task<string> wrap = Task.Run(() => font.restructText("WW", oneW, true));
+		Assert.True(wrap.Wait(5000), "wrapping did not end");
+		Assert.Equal("W\nW", wrap.Result);
+
+		Assert.True(font.measureString("W\u20ACW").Width > font.measureString("WW").Width);
+		Assert.Equal("a \u20AC", font.restructText("a \u20AC", 100, true));
+		Assert.Equal("a \u20AC", font.getFullWordsInLine("a \u20AC", 100));
+		fixed (ushort* screen = new ushort[240 * 320])
+			font.drawString("a \u20AC", 0xFFFF, BlendFunctions.solid, 0, 0, new Rectangle(0, 0, 240, 320), screen);
 	}
 }

@@ -230,6 +230,22 @@ public class GamePlayTests
 		return campaign;
 	}
 
+	// a campaign's data file that was broken when first loaded is read when the same path is
+	// loaded again after a whole file has been put in its place; its fonts are there then
+	[Fact]
+	public void DataFileLoadedAgainAfterABrokenLoadIsRead()
+	{
+		string path = Path.Combine(Folder, "rewritten.dat");
+		string data = Path.ChangeExtension(TinyCampaign.Write(Folder, "tiny"), ".dat");
+		File.WriteAllBytes(path, new byte[] { 0, 0, 1 });
+		Assert.False(DataExtractor.setNewByPath(path));
+		File.Copy(data, path + ".new", true);
+		File.Replace(path + ".new", path, null);
+
+		Assert.True(DataExtractor.setNewByPath(path));
+		Assert.NotNull(DataExtractor.getFont(0));
+	}
+
 	static Map FirstMapBuiltUp(out Campaign campaign)
 	{
 		BinaryReader reader;
