@@ -2,7 +2,9 @@ using System.Collections;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Linq;
 using System.Reflection;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using PoRoBaEditor;
 using Xunit;
@@ -146,5 +148,95 @@ public class EditorMapTests
 		Assert.Single(loaded.getAllObjectives(1));
 		Assert.Equal(3f, JaltaTro.Constants.BACKSTAB_FACTOR);
 		Assert.Equal(2f, JaltaTro.Constants.CRITICAL_HIT_DAMAGE_FACTOR);
+	}
+
+	// In the map creator's new objective dialog the user types letters into a coordinate box and
+	// presses done; the dialog says so and stays open without an objective.
+	[Fact]
+	public void ObjectiveWithLettersForACoordinateIsNotDone()
+	{
+		ObjectiveCreator creator = new ObjectiveCreator((byte)0);
+		Get<TextBox>(creator, "objectiveKillCharakX").Text = "abc";
+		Timer answerer = AnswerDialogs(null);
+		System.Exception thrown = Record.Exception(() =>
+			typeof(ObjectiveCreator).GetMethod("butDone_Click", Private).Invoke(creator, new object[] { null, null }));
+		answerer.Stop();
+		Assert.Null(thrown);
+		Assert.NotEqual(DialogResult.OK, creator.DialogResult);
+		creator.Dispose();
+	}
+
+	// The reward dialog gets a charakter with as many rest promotions as its spinner offers; the
+	// reward holds that number.
+	[Fact]
+	public void RewardCharakterGetsTheMostPromotionsTheSpinnerOffers()
+	{
+		Library library = new Library();
+		library.charakters.Add(Charakter("knight", null));
+		RewardCreator creator = new RewardCreator("kill team 2", library);
+		NumericUpDown promotions = Get<NumericUpDown>(creator, "restEnhancements");
+		promotions.Value = promotions.Maximum;
+		Get<ListBox>(creator, "allCharaks").SelectedIndex = 0;
+		typeof(RewardCreator).GetMethod("addCharak_Click", Private).Invoke(creator, new object[] { null, null });
+		Assert.Equal((byte)255, creator.getReward().charMaxPromotions[0]);
+		creator.Dispose();
+	}
+
+	// While no tile type is picked in the map creator, painting random tiles asks for one and
+	// leaves the tile as it is.
+	[Fact]
+	public void RandomTilesWithoutAPickedTileTypeLeaveTheMap()
+	{
+		EditorForm form = new EditorForm();
+		MapCreator creator = Get<MapCreator>(form, "mapCreator");
+		Get<RadioButton>(creator, "rbRandomTile").Checked = true;
+		Timer answerer = AnswerDialogs(null);
+		System.Exception thrown = Record.Exception(() => creator.tileSelected(0, 0));
+		answerer.Stop();
+		Assert.Null(thrown);
+		Assert.Null(form.tiles[0, 0].tileType);
+		form.Dispose();
+	}
+
+	// In the map creator the user places a charakter on one more tile with each stroke, more
+	// strokes than the undo history keeps, then clicks undo until it turns off: the map is left
+	// at the oldest stroke kept, not at a newer one.
+	[Fact]
+	public void UndoStopsAtTheOldestStrokeKept()
+	{
+		string folder = Path.Combine(Path.GetTempPath(), "EditorMapTests");
+		Directory.CreateDirectory(folder);
+		EditorForm form = new EditorForm();
+		form.library.charakters.Add(Charakter("knight", Image(folder, "red", Color.Red)));
+		MapCreator creator = Get<MapCreator>(form, "mapCreator");
+		creator.Show();
+		int kept = Constants.MAX_UNDOS - 1;
+		for (short x = 0; x < 2 * kept - 1; x++)
+		{
+			creator.tileSelected(x, 0);
+			creator.selectingEnded();
+		}
+		Button undo = Get<Button>(creator, "butUndo");
+		for (int i = 0; i < Constants.MAX_UNDOS; i++)
+			undo.PerformClick();
+		Assert.Equal(kept, Enumerable.Range(0, 50).Count(x => form.tiles[x, 0].charakter != null));
+		Assert.False(undo.Enabled);
+		creator.Hide();
+		form.Dispose();
+	}
+
+	// A briefing text is wrapped to the width of its widest letter plus spacing, and a text with a
+	// letter the font has no glyph for (a euro sign) is measured and wrapped like any other.
+	[Fact]
+	public void BriefingFontWrapsToItsWidestLetterAndSkipsLettersItLacks()
+	{
+		GAPIFont font = new GAPIFont(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "resources", "defaultFont9.pft"));
+		int width = font.getGlyphe('W').width + font.getInterCharSpace();
+		Task<string> wrap = Task.Run(() => font.restructText("WW", width, true));
+		Assert.True(wrap.Wait(2000));
+		Assert.Equal("W\nW", wrap.Result);
+
+		Assert.Equal(font.measureString("ab").Width + font.getInterCharSpace(), font.measureString("a\u20ACb").Width);
+		Assert.Equal("a\u20ACb", font.restructText("a\u20ACb", 100, true));
 	}
 }

@@ -5,6 +5,7 @@ using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using PoRoBaEditor;
+using PoRoBaEditor.widgets;
 using Xunit;
 using static EditorFormAccess;
 
@@ -85,5 +86,23 @@ public class EditorTilesTests
 		Assert.Equal(600, Get<GAPIimageSaver>(splitter, "originalImage").Width);
 		splitter.Dispose();
 		File.Delete(wide);
+	}
+
+	// Before any source picture is set, clicking the split result or a blend source's cycle or
+	// mirror buttons does nothing.
+	[Fact]
+	public void ImageToolsWithoutASourceIgnoreClicks()
+	{
+		SplitImageCreator splitter = new SplitImageCreator();
+		Assert.Null(Record.Exception(() => typeof(SplitImageCreator).GetMethod("resultPreview_MouseUp", Private)
+			.Invoke(splitter, new object[] { null, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) })));
+		splitter.Dispose();
+
+		BlendImageCreator blender = new BlendImageCreator(new Library());
+		foreach (string button in new[] { "butSourceACycle_Click", "butSourceBCycle_Click", "butSrcAMirrorV_Click",
+			"butSrcAMirrorH_Click", "butSrcBMirrorV_Click", "butSrcBMirrorH_Click" })
+			Assert.Null(Record.Exception(() => typeof(BlendImageCreator).GetMethod(button, Private)
+				.Invoke(blender, new object[] { null, null })));
+		blender.Dispose();
 	}
 }
