@@ -341,11 +341,11 @@ namespace JaltaTro
             else
             {
                 // first get freePosition; without a reachable free field nothing is spawned
-                if (Constants.reachTree.getSurroundingFields(map, myCoord, (byte)10, charak.MaxAP).Count < 1)
+                Coordinate freePosition = getPlacePosition(map, charak);
+                if (freePosition.X == -1)
                 {
                     return;
                 }
-                Coordinate freePosition = getPlacePosition(map, charak);
                 // Each spawn places a fresh clone, so the template charakter is never placed
                 // itself.
                 Charakter naChar = this.charak.clone();
