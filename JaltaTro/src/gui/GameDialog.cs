@@ -504,8 +504,6 @@ namespace JaltaTro.gui {
                 try {
                     if (!br.ReadString().Equals("PoRoBa-SaveGame") ||
                             br.ReadByte() != Constants.VERSION_NUMBER) {
-                        // The reader must be closed before continuing, or the file handle stays open.
-                        br.Close();
                         continue;
                     }
 
