@@ -81,7 +81,7 @@ namespace JaltaTro {
             // -1 is kept as it stands; its meaning is set in Charakter.
             restPromotions = -1;
             temporaryEffects = new ArrayList();
-            ganglyon = new Ganglyon();
+            ganglyon = baseCharakter.Ganglyon;
             maxTalentLevels = new sbyte[4];
             for (int i = 0; i < 4; ++i) {
                 maxTalentLevels[i] = 5;
@@ -214,10 +214,9 @@ namespace JaltaTro {
                 }
             }
 
-            // Items are applied to this hero, not to the returned copy, so calling this method
-            // repeatedly applies them to the original again each time.
+            // Items are applied to the returned copy, so this hero stays as it was.
             for (int i = 0; i < items.Length; i++) {
-                items[i].applyToHero(this);
+                items[i].applyToHero(leveledCharakter);
             }
             return leveledCharakter;
         }
