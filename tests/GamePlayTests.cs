@@ -246,6 +246,19 @@ public class GamePlayTests
 		Assert.NotNull(DataExtractor.getFont(0));
 	}
 
+	// a map cut short in its last bytes is not loaded at all, rather than loaded without its end
+	[Fact]
+	public void MapCutShortIsNotLoaded()
+	{
+		BinaryReader reader;
+		Load(out reader);
+		int length = reader.ReadInt32();
+		byte[] cut = BitConverter.GetBytes(length).Concat(reader.ReadBytes(length - 4)).ToArray();
+		reader.Close();
+
+		Assert.Null(Loader.loadMap(new BinaryReader(new MemoryStream(cut))));
+	}
+
 	static Map FirstMapBuiltUp(out Campaign campaign)
 	{
 		BinaryReader reader;
@@ -421,5 +434,26 @@ public class GamePlayTests
 		blast.ActionToUnleash.performAction(new Game(map, new bool[4]), hero, blast);
 
 		Assert.Equal(hp - 10, orc.HP);
+	}
+
+	// The hero, carrying an item, goes into both maps: each map gets the same leveled and equipped
+	// copy, and the campaign's hero keeps his stats as they were.
+	[Fact]
+	public void HeroGoesIntoEachMapWithTheStatsHeHas()
+	{
+		BinaryReader reader;
+		Campaign campaign = Load(out reader);
+		Hero hero = campaign.SelectedHero;
+		HeroItemVirtue virtue = new HeroItemVirtue();
+		virtue.itemEffect = JaltaTro.ItemEffect.maxHPChange;
+		virtue.amount = 10;
+		hero.Items = new HeroItem[] { new HeroItem("ring", "a ring", JaltaTro.HeroItemType.armor, null, new HeroItemVirtue[] { virtue }) };
+		campaign.ActiveMap.buildUp(hero, campaign.AllCompanions, null, null, null);
+		Map second = Loader.loadMap(reader);
+		reader.Close();
+		second.buildUp(hero, campaign.AllCompanions, null, null, null);
+
+		Assert.Equal(60, hero.OriginalMaxHP);
+		Assert.Equal(campaign.ActiveMap.getAllCharakters().OfType<Hero>().Single().MaxHP, second.getAllCharakters().OfType<Hero>().Single().MaxHP);
 	}
 }

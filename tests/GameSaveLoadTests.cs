@@ -3,6 +3,7 @@ using System.Linq;
 using System.Windows.Forms;
 using JaltaTro;
 using JaltaTro.gameMenu;
+using JaltaTro.gapiControls;
 using JaltaTro.gui;
 using Xunit;
 
@@ -39,6 +40,18 @@ public class GameSaveLoadTests
 			game.Click(game.Menu<MenuRunningMain>(), "toMainButton");
 			game.Click(game.Menu<MenuMain>(), "continueButton");
 			ToTalents(game);
+
+			// with its campaign file of another version, continue says so and the main menu stays
+			game.Click(game.Menu<MenuTalentSelect>(), "toMainMenu");
+			game.Click(game.Menu<MenuRunningMain>(), "toMainButton");
+			string cam = Path.Combine(GameRun.Campaigns, "between.cam");
+			byte[] bytes = File.ReadAllBytes(cam);
+			bytes[0]++;
+			File.WriteAllBytes(cam, bytes);
+			MenuMain main = game.Menu<MenuMain>();
+			game.Click(main, "continueButton");
+			game.Until(() => game.OnForm(() => GameRun.Get<GapiTextBox>(main, "descriptor").getText()).StartsWith("Sorry"));
+			Assert.Same(main, game.OnForm(() => game.Form.Controls.OfType<MenuMain>().Single()));
 		}
 	}
 

@@ -334,7 +334,8 @@ namespace JaltaTro
 		/// Rebuilds a running game from a save. The save stores only the campaign file name and map
 		/// index, so the campaign file must still be in the campaigns folder: the map is reloaded
 		/// from it, then the live state is read over it. Header fields used only by the teaser are
-		/// read and dropped to keep the stream in step.
+		/// read and dropped to keep the stream in step. Returns null when the campaign or its map
+		/// can't be read from the campaign file.
 		/// </summary>
 		public static Campaign loadSaveGame(BinaryReader reader)
 		{
@@ -349,9 +350,13 @@ namespace JaltaTro
 			byte currentMapNumber = reader.ReadByte();
 			BinaryReader mapReader = new BinaryReader(File.OpenRead(
 				getCampaignsDirectory() + campFileName + ".cam"));
-			// loadCampaign returns null on failure, and the next line would then throw; nothing
-			// here catches it.
+			// loadCampaign returns null on failure, and so does this method then.
 			Campaign result = loadCampaign(mapReader);
+			if(result == null)
+			{
+				mapReader.Close();
+				return null;
+			}
 			result.ActiveMapNumber = currentMapNumber;
 			result.PlayTime = totalPlayTime;
 			// Maps are stored one after another, each led by its byte length, so earlier maps are
@@ -362,6 +367,10 @@ namespace JaltaTro
 			}
 			result.ActiveMap = loadMap(mapReader);
 			mapReader.Close();
+			if(result.ActiveMap == null)
+			{
+				return null;
+			}
 
 			result.SelectedHero = loadHero(reader);
 			byte lvl1 = reader.ReadByte();
@@ -623,9 +632,8 @@ namespace JaltaTro
 		
 		/// <summary>
 		/// Reads one map in stream order and reports progress between 0 and 0.9 when a receiver is
-		/// set. On any error it only logs the message and returns null, or a map missing its later
-		/// parts if the error came after the Map was made. It also overwrites global combat factors
-		/// in Constants.
+		/// set. On any error it only logs the message and returns null. It also overwrites global
+		/// combat factors in Constants.
 		/// </summary>
 		public static Map loadMap(BinaryReader reader)
 		{
@@ -843,6 +851,7 @@ namespace JaltaTro
 			{
 				System.Console.WriteLine("Map: Bad things happened while loading");
 				System.Console.WriteLine(e.Message);
+				result = null;
 			}
 			System.GC.Collect();
 			return result;

@@ -158,6 +158,17 @@ namespace JaltaTro.gameMenu
             fileReader = new System.IO.BinaryReader(System.IO.File.OpenRead(fullFileName));
             //and set both
             Campaign loadedCam = Loader.loadSaveGame(fileReader);
+            if (loadedCam == null)
+            {
+                // The campaign file of the save can't be read; the menu and the current
+                // campaign's data stay as they were.
+                fileReader.Close();
+                if (poroba.getCampaign() != null)
+                    DataExtractor.setNewByPath(Loader.getCampaignsDirectory() + poroba.getCampaign().FileName + ".dat");
+                showDescription("Sorry, the campaign of this save can't be read.");
+                Invalidate();
+                return;
+            }
             // The loaded campaign becomes the current one before the skin and saver use it,
             // because both read it back from poroba.
             poroba.setCampaign(loadedCam);
