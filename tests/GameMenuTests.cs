@@ -1,6 +1,7 @@
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading.Tasks;
 using JaltaTro;
 using JaltaTro.gameMenu;
@@ -11,14 +12,23 @@ using Xunit;
 // The main menu's jobs, played through the menus as a player clicks them.
 public class GameMenuTests
 {
-	// the credits open from the main menu, and their back button returns to it
+	// the credits open from the main menu and tell once that all their text is shown, and their
+	// back button returns to the main menu
 	[Fact]
 	public void CreditsOpenAndGoBackToTheMainMenu()
 	{
 		using (GameRun game = new GameRun().Start())
 		{
 			game.Click(game.Menu<MenuMain>(), "creditsButton");
-			game.Click(game.Menu<MenuCredits>(), "backButton");
+			MenuCredits credits = game.Menu<MenuCredits>();
+			ScrollTextBox box = GameRun.Get<ScrollTextBox>(credits, "creditsBox");
+			int shown = 0, allShown = GameRun.Get<int>(box, "allShownScroll");
+			box.AllTextShown += () => shown++;
+			// the text is moved on to just before its end shows, as the scroll bar would move it
+			typeof(ScrollTextBox).GetField("textScroll", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(box, allShown + 2);
+			game.Until(() => GameRun.Get<int>(box, "textScroll") < allShown - 10);
+			Assert.Equal(1, shown);
+			game.Click(credits, "backButton");
 			game.Menu<MenuMain>();
 		}
 	}

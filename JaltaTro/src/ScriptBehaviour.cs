@@ -154,7 +154,7 @@ namespace JaltaTro {
                 //if of same group (or group ==0 or alarmTime not newer than Constants.alarmActives many )
                 if ((chara[chr].Team == whoAmI.Team) && (chara[chr].ScriptBehaviour.Group != 0) && (chara[chr].ScriptBehaviour.Group == myGroup)) {
                     Coordinate aCoord = chara[chr].ScriptBehaviour.AlarmCoordinate;
-                    if ((aCoord.isValid()) && (alarmActiveTime > chara[chr].ScriptBehaviour.AlarmTime)){
+                    if ((aCoord.isValid()) && (game.WorldTicks - chara[chr].ScriptBehaviour.AlarmTime < alarmActiveTime)){
                         //and of same team & is valid coord
                         alarmCoords.Add(chara[chr].ScriptBehaviour.AlarmCoordinate);
                         alarmTimes.Add(chara[chr].ScriptBehaviour.AlarmTime);

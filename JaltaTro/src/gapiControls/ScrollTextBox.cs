@@ -17,6 +17,7 @@ namespace JaltaTro.gapiControls
 		/// textScroll counts down from 0 to maxTextScroll, and scroll bar values are its negation.
 		/// </summary>
 		protected int textScroll, maxTextScroll, allShownScroll;
+		protected bool allShownMessaged = false;
 		protected GAPIFont gFont;
 		protected Rectangle textRectangle;
 		protected GAPIimage backGround;
@@ -71,9 +72,10 @@ namespace JaltaTro.gapiControls
 			this.absoluteBounds = bounds;
 			this.gFont = (GAPIFont) RessourceManager.getRessource( "Font:default" );
 			this.textBlendFunction = BlendFunctions.XOR;
-			this.daText = scrollText;
+			this.daText = "";
 
 			this.textRectangle = new Rectangle( -1, -1, -1, -1 );
+			this.setText( scrollText );
 		}
 
 		/// <summary>
@@ -173,9 +175,10 @@ namespace JaltaTro.gapiControls
 			//paint it !
 			this.display();
 
-			//if the text is all visible - shot the event..
-			if ( textScroll <= allShownScroll )
+			//if the text is all visible - shot the event.. (once for each text)
+			if ( !allShownMessaged && textScroll <= allShownScroll )
 			{
+				allShownMessaged = true;
 				this.OnAllTextShown();
 			}
 		}
@@ -232,6 +235,7 @@ namespace JaltaTro.gapiControls
 				// Each setText call restarts the scroll from the bottom. The wait cycles are not
 				// reset, though.
 				textScroll = 0;
+				allShownMessaged = false;
 
 				if ( hasScrollBar )
 				{
