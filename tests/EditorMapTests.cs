@@ -126,6 +126,32 @@ public class EditorMapTests
 		Call(form, "butMapModify_Click", null, null);
 		MapSaver map = (MapSaver)form.library.maps[0];
 		Assert.Equal(20, map.crithitDamage);
+
+		// "test" with a hero and an item chosen hands the game a campaign whose hero carries it
+		HeroSaver hero = new HeroSaver();
+		hero.name = hero.description = "hero";
+		hero.basicCharakter = Charakter("hero", red);
+		hero.detailPic = red;
+		HeroItemSaver ring = new HeroItemSaver();
+		ring.name = ring.description = "ring";
+		ring.image = red;
+		form.library.heroes.Add(hero);
+		form.library.heroItems.Add(ring);
+		TestCreator tester = new TestCreator(form.library, map);
+		Get<ListBox>(tester, "heroListBox").SelectedIndex = 0;
+		tester.GetType().GetMethod("btnAddThisHero_Click", Private).Invoke(tester, new object[] { null, null });
+		Get<ListBox>(tester, "itemsListBox").SelectedIndex = 0;
+		tester.GetType().GetMethod("btnAddItem_Click", Private).Invoke(tester, new object[] { null, null });
+		Timer answerer = AnswerDialogs(null);
+		tester.GetType().GetMethod("btnTestNow_Click", Private).Invoke(tester, new object[] { null, null });
+		answerer.Stop();
+		tester.Dispose();
+		string testCampaign = Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "MapTestCampaign");
+		JaltaTro.DataExtractor.setNewByPath(testCampaign + ".dat");
+		using (BinaryReader reader = new BinaryReader(File.OpenRead(testCampaign + ".cam")))
+			Assert.Equal("ring", Assert.Single(JaltaTro.Loader.loadCampaign(reader).PossibleHeroes[0].Items).Name);
+		File.Delete(testCampaign + ".cam");
+		File.Delete(testCampaign + ".dat");
 		form.Dispose();
 
 		DataHandler.clear();

@@ -334,12 +334,13 @@ namespace PoRoBaEditor
 			campaign.description = "A test-campaign for the map "+map.name;
 			campaign.maps.Add(map);
 			campaign.possibleHeroes.AddRange(this.selectedHeroesListBox.Items);
-			// give them the additional abilities
+			// give them the additional abilities and items
 			for (int i=0; i<campaign.possibleHeroes.Count; i++)
 			{
 				// clone them
 				campaign.possibleHeroes[i] = ((HeroSaver)campaign.possibleHeroes[i]).Clone();
 				((HeroSaver)campaign.possibleHeroes[i]).abilities.AddRange(this.selectedAbilitiesListBox.Items);
+				((HeroSaver)campaign.possibleHeroes[i]).items.AddRange(this.selectedItemsListBox.Items);
 			}
 			campaign.singlePlayerTeam = 0;
 			campaign.skinName = "default";
