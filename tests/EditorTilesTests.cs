@@ -2,6 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using PoRoBaEditor;
@@ -104,5 +105,23 @@ public class EditorTilesTests
 			Assert.Null(Record.Exception(() => typeof(BlendImageCreator).GetMethod(button, Private)
 				.Invoke(blender, new object[] { null, null })));
 		blender.Dispose();
+	}
+
+	// In the image dialog, move down with no path selected leaves the paths as they are, and
+	// animate goes past a path whose file has gone since it was assigned.
+	[Fact]
+	public void ImageDialogMovesNoUnselectedPathAndAnimatesPastAGoneFile()
+	{
+		string picture = Path.Combine(Path.GetTempPath(), "assigned.png"), gone = Path.Combine(Path.GetTempPath(), "gone.png");
+		new Bitmap(24, 24).Save(picture);
+		GAPIimageCreator imageCreator = new GAPIimageCreator();
+		ListBox assignedPaths = Get<ListBox>(imageCreator, "assignedPaths");
+		assignedPaths.Items.AddRange(new object[] { picture, gone });
+		foreach (string button in new[] { "butDown_Click", "butAnimate_Click" })
+			Assert.Null(Record.Exception(() => typeof(GAPIimageCreator).GetMethod(button, Private)
+				.Invoke(imageCreator, new object[] { null, null })));
+		Assert.Equal(new object[] { picture, gone }, assignedPaths.Items.Cast<object>());
+		imageCreator.Dispose();
+		File.Delete(picture);
 	}
 }

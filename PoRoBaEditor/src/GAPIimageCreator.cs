@@ -685,8 +685,9 @@ namespace PoRoBaEditor
 				if (this.isImage(zeItem))
 				{
 					// Every repaint of a file row loads the whole image from disk to draw a 24 by
-					// 24 thumbnail.
-					e.Graphics.DrawImage(new Bitmap(zeItem), e.Bounds.X, e.Bounds.Y, 24, 24);
+					// 24 thumbnail, and lets it go again.
+					using (Bitmap zeThumb = new Bitmap(zeItem))
+						e.Graphics.DrawImage(zeThumb, e.Bounds.X, e.Bounds.Y, 24, 24);
 					e.Graphics.DrawString(Path.GetFileName(zeItem), e.Font, new SolidBrush(((ListBox) sender).ForeColor), new Rectangle(new Point(e.Bounds.X + 27, e.Bounds.Y), e.Bounds.Size));
 				}
 				else 
@@ -809,6 +810,7 @@ namespace PoRoBaEditor
 			zeGraphics.FillRectangle(new SolidBrush(this.preview.BackColor), 0, 0, this.preview.Width, this.preview.Height);
 			zeGraphics.DrawImage(zePic, 0, 0, (int) this.imageWidth.Value, (int) this.imageHeight.Value);
 			zeGraphics.Dispose();
+			zePic.Dispose();
 		}
 
 		private void butAnimate_Click(object sender, System.EventArgs e)
@@ -822,7 +824,10 @@ namespace PoRoBaEditor
 				// cleared once before the loop.
 				zeGraphics.FillRectangle(new SolidBrush(this.preview.BackColor), 0, 0, (int) this.imageWidth.Value, (int) this.imageHeight.Value);
 				string zeItem = (string) this.assignedPaths.Items[i];
-				zeGraphics.DrawImage(new Bitmap(zeItem), 0, 0, (int) this.imageWidth.Value, (int) this.imageHeight.Value);
+				// A file deleted since it was assigned leaves its frame empty.
+				if (File.Exists(zeItem))
+					using (Bitmap zeFrame = new Bitmap(zeItem))
+						zeGraphics.DrawImage(zeFrame, 0, 0, (int) this.imageWidth.Value, (int) this.imageHeight.Value);
 				// The loop sleeps on the UI thread, so the dialog does not respond until the last
 				// frame is drawn. With n frames it blocks for n times ANIMATION_DELAY.
 				Thread.Sleep(Constants.ANIMATION_DELAY);
@@ -856,9 +861,9 @@ namespace PoRoBaEditor
 
 		private void butDown_Click(object sender, System.EventArgs e)
 		{
-			// With fewer than two items, or with the last item selected, nothing moves. With
-			// nothing selected the index is -1, which passes this check.
-			if ((this.assignedPaths.Items.Count < 2) || 
+			// With fewer than two items, with nothing selected, or with the last item selected,
+			// nothing moves.
+			if ((this.assignedPaths.Items.Count < 2) || (this.assignedPaths.SelectedIndex < 0) ||
 				(this.assignedPaths.SelectedIndex >= this.assignedPaths.Items.Count - 1)) return;
 			object tmpObj = this.assignedPaths.SelectedItem;
 			this.assignedPaths.Items[this.assignedPaths.SelectedIndex] = this.assignedPaths.Items[this.assignedPaths.SelectedIndex + 1];
