@@ -104,18 +104,9 @@ namespace JaltaTro.gameMenu
             BinaryReader datafile = new BinaryReader(File.OpenRead(fileName));
             // SelectedItem and SelectedTag are the same SaveTeaser, because updateFileList adds
             // the one object as both item and tag.
-            Campaign loadedCampaign = Loader.loadSaveGame(datafile);
+            Campaign loadedCampaign = MenuMain.loadSaveGame(this, poroba, datafile);
             if (loadedCampaign == null)
-            {
-                // The campaign file of the save can't be read; the menu and the current
-                // campaign's data stay as they were.
-                datafile.Close();
-                if (poroba.getCampaign() != null)
-                    DataExtractor.setNewByPath(Loader.getCampaignsDirectory() + poroba.getCampaign().FileName + ".dat");
-                showDescription("Sorry, the campaign of this save can't be read.");
-                Invalidate();
                 return;
-            }
             poroba.setCampaign(loadedCampaign);
             SkinLoader.loadSkin(Loader.getGameRootDirectory() + "\\" + Constants.DIRECTORY_CAMPAIGN + "\\" + poroba.getCampaign().SkinName + ".skn");
 

@@ -157,18 +157,9 @@ namespace JaltaTro.gameMenu
             fullFileName = Loader.getGameRootDirectory() + Constants.DIRECTORY_SAVES + "\\" + gameToContinue.fileName + ".pos";
             fileReader = new System.IO.BinaryReader(System.IO.File.OpenRead(fullFileName));
             //and set both
-            Campaign loadedCam = Loader.loadSaveGame(fileReader);
+            Campaign loadedCam = loadSaveGame(this, poroba, fileReader);
             if (loadedCam == null)
-            {
-                // The campaign file of the save can't be read; the menu and the current
-                // campaign's data stay as they were.
-                fileReader.Close();
-                if (poroba.getCampaign() != null)
-                    DataExtractor.setNewByPath(Loader.getCampaignsDirectory() + poroba.getCampaign().FileName + ".dat");
-                showDescription("Sorry, the campaign of this save can't be read.");
-                Invalidate();
                 return;
-            }
             // The loaded campaign becomes the current one before the skin and saver use it,
             // because both read it back from poroba.
             poroba.setCampaign(loadedCam);
@@ -215,6 +206,25 @@ namespace JaltaTro.gameMenu
             }
             else
                 resumeRunningGame(poroba);
+        }
+
+        /// <summary>
+        /// Reads the save for continue and the load menu. When the campaign file of the save can't
+        /// be read, the save is closed, the current campaign's data are set again and the menu
+        /// says so; the result is then null and the menu stays as it was.
+        /// </summary>
+        public static Campaign loadSaveGame(BackgroundPanel menu, PoRoBa poroba, System.IO.BinaryReader save)
+        {
+            Campaign loaded = Loader.loadSaveGame(save);
+            if (loaded == null)
+            {
+                save.Close();
+                if (poroba.getCampaign() != null)
+                    DataExtractor.setNewByPath(Loader.getCampaignsDirectory() + poroba.getCampaign().FileName + ".dat");
+                menu.showDescription("Sorry, the campaign of this save can't be read.");
+                menu.Invalidate();
+            }
+            return loaded;
         }
 
         /// <summary>
